@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Candy2 : MonoBehaviour {
+    public Candy2() { }
+    void Start() {
+    }
+}

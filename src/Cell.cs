@@ -1,0 +1,17 @@
+/*
+ * Serializable data for one floor cell: key, grid position, effect string.
+ */
+using System;
+using UnityEngine;
+using DG.Tweening;
+[System.Serializable]
+public class Cell
+{
+    public string Key;
+    public Vector2 Position;
+    public string Effect;
+
+    public void candy2()
+    {
+    }
+}
