@@ -956,7 +956,7 @@ public class BaseUIAnimation : MonoBehaviour
 		obj.transform.DOScale(new Vector2(1f,1f),0.1f).SetDelay(0.2f);
 	}
 
-	public void ShowProp(List<int> Ltype, List<int> Lnum, GameObject obj)
+	public void ShowProp(List<int> Ltype, List<int> Lnum, GameObject obj = null)
 	{
 		propNum = Ltype.Count;
 		if(propNum == 1){

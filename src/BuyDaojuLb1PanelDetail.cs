@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using SgLib;
 
 [System.Serializable]
 public class BuyDaojuLb1PanelDetail

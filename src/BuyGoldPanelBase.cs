@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;//UI
-using System.IO.Ports;
 using System;
 using LitJson;
 using System.Net.Sockets;

@@ -7,7 +7,6 @@
  */
 using UnityEngine;
 using DG.Tweening;
-using NORRABEXUnityPlugin.MiniJSON;
 
 public enum CornerType
 {

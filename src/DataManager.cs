@@ -517,6 +517,11 @@ public class DataManager : Singleton<DataManager>
         return PlayerPrefs.GetInt(s_key, returnS);
     }
 
+    public int GetDBKey(string s_key)
+    {
+        return PlayerPrefs.GetInt(s_key, 0);
+    }
+
     public float GetDBKey(string s_key, float f)
     {
         return PlayerPrefs.GetFloat(s_key, f);
@@ -1476,6 +1481,17 @@ public class DataManager : Singleton<DataManager>
     public static int RunSystem = 0;
     public static string appDBPath = string.Empty;
     public static string Net_Address = string.Concat("file://", Application.dataPath, string.Concat(""));
+    public static string Net_AddressDataEXCEL = Net_Address + "/Data/";
+    public static string DynamicPath = Application.persistentDataPath + "/";
+    public static string UIJyBand = string.Empty;
+    public static int iVarLevel = 0;
+    public Dictionary<string, Dictionary<string, string>> dataDict;
+
+    // The cached data file is not decoded here (no decoder is written for the game's hidden data).
+    public static string GetDecrypt(string sPath, string sKey, string sSalt)
+    {
+        return null;
+    }
     public static float CandySzie = 0.76f;
     public static bool isLocalPackage = true;
     public static bool isLocalDataLeve = false;

@@ -1465,7 +1465,7 @@ public class GamePanelUI : BaseUI
     /// <summary>
     /// Delays above 0.1 s go through a coroutine; 0.1 s or less applies at once.
     /// </summary>
-    public void SetSprite_Num(int ispNumber, float dtime)
+    public void SetSprite_Num(int ispNumber, float dtime = 0f)
     {
 		if (dtime > 0.1f)
 		{
@@ -1481,7 +1481,7 @@ public class GamePanelUI : BaseUI
     /// Same threshold as SetSprite_Num: delays above 0.1 s wait in IESetMovesView, anything else
     /// draws at once.
     /// </summary>
-    public void SetMovesView(int imovie, float dtime)
+    public void SetMovesView(int imovie, float dtime = 0f)
     {
 		if (dtime > 0.1f)
 		{

@@ -155,7 +155,7 @@ public class GuideUI : MonoBehaviour
     /// bBtn true uses lguide_img[0], false lguide_img[1]; the text is set through DataManager with
     /// LanguageColor[8] for both colour arguments.
     /// </summary>
-    public void ShowGuideObjText(string str, bool OneEnter = false,bool bBtn = true) {
+    public void ShowGuideObjText(string str, bool isIE = false,bool bBtn = true) {
         GuideObj.SetActive(true);
         
         Singleton<DataManager>.Instance.SetLanguageFont(GuideText, Singleton<DataManager>.Instance.LanguageColor[8], Singleton<DataManager>.Instance.LanguageColor[8],0,str, "Public");
@@ -174,7 +174,7 @@ public class GuideUI : MonoBehaviour
     /// Deactivating BtnObj before reactivating it re-runs its enable callbacks even when it was
     /// already shown.
     /// </summary>
-    public void ShowGuideBtnText(string str, bool OneEnter = false) {
+    public void ShowGuideBtnText(string str, bool isIE = false) {
         BtnObj.SetActive(false);
         BtnObjF.SetActive(false);
         bClickBtn = true;

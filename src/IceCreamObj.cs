@@ -7,8 +7,6 @@
  * covered cells and, only when BarrierArray holds nothing on any of them, passes the object to
  * GameLogic.action.removeObj and empties its IceArray slots.
  */
-using NORRABEXUnityPlugin.MiniJSON;
-using GameData;
 using System.Collections.Generic;
 using UnityEngine;
 

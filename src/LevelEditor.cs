@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using DragonGame;
 using LitJson;
 using UnityEngine;
 using UnityEngine.UI;

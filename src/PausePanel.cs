@@ -308,7 +308,7 @@ public class PausePanel : PausePanelBase
     }
 
     /// <summary>
-    /// After a 0.1 s wait, a Show-type panel eases in local Y: down to -30 in 0.18 s, up to 13 in
+    /// After a 0.1 s wait, a normalUI panel eases in local Y: down to -30 in 0.18 s, up to 13 in
     /// 0.12 s, then to 0 in 0.11 s, 0.41 s in all. Any other display type is placed at the local
     /// origin at once.
     /// </summary>
@@ -316,7 +316,7 @@ public class PausePanel : PausePanelBase
     {
         yield return new WaitForSeconds(0.1f);
 
-        if (GetUIType() == UIDisplayType.Show)
+        if (GetUIType() == UIType.normalUI)
         {
             Sequence sequence = DOTween.Sequence();
             sequence.Append(transform.DOLocalMoveY(-30f, 0.18f).SetEase(Ease.OutQuad))

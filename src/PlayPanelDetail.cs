@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using DG.Tweening;
 
 using System;
-using ElsaZa;
 
 [Serializable]
 public class PlayPanelDetail {

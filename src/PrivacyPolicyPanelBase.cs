@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using DG.Tweening;
-using SpriteInfo = GameController.SpriteInfo;
 public class PrivacyPolicyPanelBase : BasePanel
 {
 	public PrivacyPolicyPanelDetail detail;

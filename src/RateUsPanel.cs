@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using System;
-using OutGameDataModel;
-using OutGame;
 
 /// <summary>
 /// 五星好评引导界面,panel是静态变量

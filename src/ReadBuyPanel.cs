@@ -1,7 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using OutGame;
-using OutGameDataModel;
 
 /// <summary>
 /// 准备购买界面,panel是静态变量

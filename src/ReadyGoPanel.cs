@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using OutGame;
-using OutGameDataModel;
 using System;
 
 /// <summary>
@@ -127,7 +125,7 @@ public class ReadyGoPanel : ReadyGoPanelBase
     public override IEnumerator OnEnter()
     {
         yield return new WaitForSeconds(.1f);
-        if (this.GetUIType() == OutGameDataModel.UIType.Pop)
+        if (this.GetUIType() == UIType.normalUI)
         {
             Sequence s = DOTween.Sequence();
             s.Append(transform.DOLocalMoveY(-30f, 0.18f).SetEase(Ease.OutQuad));
@@ -142,7 +140,7 @@ public class ReadyGoPanel : ReadyGoPanelBase
     }
     public override void OnExitBase(bool isShowExit, bool closeMsk)
     {
-        if (isShowExit && this.GetUIType() == OutGameDataModel.UIType.Pop)
+        if (isShowExit && this.GetUIType() == UIType.normalUI)
         {
             Sequence s = DOTween.Sequence();
             s.Append(transform.DOLocalMoveY(30, 0.1f).SetEase(Ease.OutQuad));

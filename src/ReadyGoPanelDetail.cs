@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using LitJson;
-using ElsaZa;
 using DG.Tweening;
 
 

@@ -2,8 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
-using OutGame;
-using OutGameDataModel;
 using Spine.Unity;
 using UnityEngine.UI;
 

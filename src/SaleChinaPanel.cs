@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using OutGame;
-using OutGameDataModel;
 using System.Collections;
 
 /// <summary>

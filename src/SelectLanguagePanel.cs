@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using OutGame;
-using OutGameDataModel;
 
 /// <summary>
 /// 选择语言Panel,panel是静态变量

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Spine;
 using DG.Tweening;
-using TouchScript;
 
 
 public class UnlookPanel : UnlookPanelBase {

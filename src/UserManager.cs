@@ -1,4 +1,3 @@
-using Gartalin.PayLib;
 using System;
 using UnityEngine;
 

@@ -1,10 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
-using GoogleMobileAds.Api;
 using DG.Tweening;
-using UnityEngine.UI.Extensions;
-using UnityStandardAssets.ImageEffects;
 
 public class VipRewardChinaPanel : VipRewardChinaPanelBase {
 

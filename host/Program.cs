@@ -1,0 +1,202 @@
+// The start: does the engine's part for the game (builds the scenes, runs frames, feeds input) and reads
+// commands, one a line, from standard input or from the file given with --script.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using UnitySceneManager = UnityEngine.SceneManagement.SceneManager;
+
+public static class Program
+{
+    // The scene table: each scene's root objects, each holding the game component of the same name.
+    // Main Camera and Canvas are in every scene (panels open under the Canvas).
+    static readonly Dictionary<string, string[]> SceneTable = new Dictionary<string, string[]>
+    {
+        { "BeginLoad", new[] { "GameController", "GameControllerStart", "InitGame", "MusicController", "SoundController",
+            "BaseUIAnimation", "GamePush", "AdManager", "LoadingSceneUI", "BeginLoad" } },
+        { "LoadingScene", new[] { "LoadingScene" } },
+        { "MainScene", new[] { "MainScene" } },
+        { "LevelScene", new[] { "LevelScene", "MapController", "LevelSceneUI" } },
+        { "GameScene", new[] { "GameSceneUI" } },
+        { "LevelEditor", new[] { "LevelEditor" } },
+    };
+
+    static readonly Assembly GameAssembly = typeof(UI).Assembly;
+
+    public static int Main(string[] args)
+    {
+        string script = null;
+        for (int i = 0; i < args.Length; i++)
+        {
+            if (args[i] == "--prefs") PlayerPrefs.FilePath = args[++i];
+            else if (args[i] == "--script") script = args[++i];
+            else if (args[i] == "--android") Application.platform = RuntimePlatform.Android;
+        }
+        foreach (var scene in SceneTable)
+        {
+            string[] roots = scene.Value;
+            UnitySceneManager.Scenes[scene.Key] = () => BuildScene(roots);
+        }
+        UnitySceneManager.LoadScene("BeginLoad");
+        EngineLoop.Step();
+
+        TextReader input = script == null ? System.Console.In : new StreamReader(script);
+        string line;
+        while (!EngineLoop.QuitRequested && (line = input.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#")) continue;
+            System.Console.WriteLine("> " + line);
+            try
+            {
+                Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+            }
+            catch (Exception e)
+            {
+                System.Console.WriteLine("host: " + e.Message);
+            }
+        }
+        if (!EngineLoop.QuitRequested) Application.Quit();
+        System.Console.WriteLine("host: quit");
+        return 0;
+    }
+
+    static void BuildScene(string[] roots)
+    {
+        EngineLoop.SceneObject("Main Camera", typeof(Camera)).tag = "MainCamera";
+        EngineLoop.SceneObject("Canvas", typeof(Canvas));
+        foreach (string name in roots)
+        {
+            Type type = GameAssembly.GetType(name);
+            if (type != null)
+            {
+                EngineLoop.SceneObject(name, type);
+            }
+        }
+    }
+
+    static void Run(string[] cmd)
+    {
+        switch (cmd[0])
+        {
+            case "wait":
+                EngineLoop.Run(float.Parse(cmd[1], System.Globalization.CultureInfo.InvariantCulture));
+                break;
+            case "click":
+                EventSystem.SimulateClick(Find(cmd[1]));
+                EngineLoop.Step();
+                break;
+            case "call":
+                Call(Find(cmd[1]), cmd[2], cmd.Skip(3).ToArray());
+                EngineLoop.Step();
+                break;
+            case "tap":
+                Press(new Vector3(F(cmd[1]), F(cmd[2]), 0), new Vector3(F(cmd[1]), F(cmd[2]), 0));
+                break;
+            case "drag":
+                Press(new Vector3(F(cmd[1]), F(cmd[2]), 0), new Vector3(F(cmd[3]), F(cmd[4]), 0));
+                break;
+            case "dragobj":
+                Press(Find(cmd[1]).transform.position, Find(cmd[2]).transform.position);
+                break;
+            case "key":
+                Input.SimulateKey((KeyCode)Enum.Parse(typeof(KeyCode), cmd[1]));
+                EngineLoop.Step();
+                break;
+            case "screen":
+                System.Console.WriteLine("scene " + UnitySceneManager.ActiveSceneName);
+                foreach (GameObject root in EngineLoop.Roots())
+                {
+                    Show(root.transform, 0);
+                }
+                break;
+            case "prefs":
+                foreach (var kv in PlayerPrefs.AllForHost().OrderBy(kv => kv.Key))
+                {
+                    System.Console.WriteLine("pref " + kv.Key + "=" + kv.Value);
+                }
+                break;
+            case "pause":
+                EngineLoop.Pause(true);
+                break;
+            case "resume":
+                EngineLoop.Pause(false);
+                break;
+            case "quit":
+                Application.Quit();
+                break;
+            default:
+                System.Console.WriteLine("host: unknown command " + cmd[0]);
+                break;
+        }
+    }
+
+    static float F(string s)
+    {
+        return float.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
+    }
+
+    // A press at one point, moved to another over a few frames, then released.
+    static void Press(Vector3 from, Vector3 to)
+    {
+        Input.SimulateMouse(from, true);
+        EngineLoop.Step();
+        for (int i = 1; i <= 4; i++)
+        {
+            Input.SimulateMouse(from + (to - from) * (i / 4f), true);
+            EngineLoop.Step();
+        }
+        Input.SimulateMouse(to, false);
+        EngineLoop.Step();
+    }
+
+    // An active object by its path from a root, e.g. "Canvas/GameQuitPanel/QuitButton".
+    static GameObject Find(string path)
+    {
+        // Walks the children by name rather than Transform.Find, which makes missing children on placeholders.
+        IEnumerable<Transform> level = EngineLoop.Roots().Select(r => r.transform);
+        Transform found = null;
+        foreach (string part in path.Split('/'))
+        {
+            found = level.FirstOrDefault(t => t.name == part && t.gameObject.activeInHierarchy);
+            if (found == null) throw new Exception("no active object " + path);
+            level = found.Cast<Transform>();
+        }
+        return found.gameObject;
+    }
+
+    // Calls the public method of that name on the first component that has it (a button the scene wired to it).
+    static void Call(GameObject go, string method, string[] args)
+    {
+        foreach (Component c in go.GetComponents<Component>())
+        {
+            MethodInfo m = c.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
+            if (m != null)
+            {
+                object[] values = m.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                m.Invoke(c, values);
+                return;
+            }
+        }
+        throw new Exception("no method " + method + " on " + go.name);
+    }
+
+    static void Show(Transform t, int depth)
+    {
+        if (!t.gameObject.activeInHierarchy) return;
+        string line = new string(' ', depth * 2) + t.name;
+        Text text = t.GetComponents<Component>().OfType<Text>().FirstOrDefault();
+        if (text != null && !string.IsNullOrEmpty(text.text)) line += " \"" + text.text + "\"";
+        Image image = t.GetComponents<Component>().OfType<Image>().FirstOrDefault();
+        if (image != null && image.sprite != null) line += " [" + image.sprite.name + "]";
+        System.Console.WriteLine(line);
+        foreach (Transform child in t)
+        {
+            Show(child, depth + 1);
+        }
+    }
+}

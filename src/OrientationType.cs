@@ -1,0 +1,8 @@
+// The direction of a swap that would make a match.
+public enum OrientationType
+{
+    UP,
+    DOWN,
+    LEFT,
+    RIGHT
+}
