@@ -1,4 +1,4 @@
-// Stand-in for Unity's asset types (TextAsset, Sprite, Texture, AudioClip, Font, Material, AssetBundle, ScriptableObject): named blanks that hold their values (engine is not available here).
+// Stand-in for Unity's asset types (TextAsset, Sprite, Texture2D, AudioClip, Font, Material, AssetBundle): named blanks that hold their values (engine is not available here).
 using System;
 using System.Text;
 
@@ -27,46 +27,26 @@ namespace UnityEngine
         public int width, height;
     }
 
-    public class Texture2D : Texture
-    {
-        public Texture2D() { }
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-    }
+    public class Texture2D : Texture { }
 
     public class Sprite : Object
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Vector2 pivot { get; private set; }
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
-            => new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture != null ? texture.name : "" };
+            => new Sprite { texture = texture, rect = rect, name = texture != null ? texture.name : "" };
     }
 
-    public class AudioClip : Object
-    {
-        public float length;
-    }
+    public class AudioClip : Object { }
 
     public class Font : Object { }
-
-    public class Shader : Object { }
 
     public class Material : Object
     {
         public Texture mainTexture;
-        public Color color = Color.white;
-        public Shader shader;
         readonly System.Collections.Generic.Dictionary<int, float> floats = new System.Collections.Generic.Dictionary<int, float>();
-        public Material() { }
-        public Material(Material source) { name = source.name; mainTexture = source.mainTexture; color = source.color; shader = source.shader; }
         public void SetFloat(int nameID, float value) => floats[nameID] = value;
-        public float GetFloat(int nameID) => floats.TryGetValue(nameID, out var v) ? v : 0;
     }
 
-    public class AssetBundle : Object
-    {
-        public void Unload(bool unloadAllLoadedObjects) { }
-    }
-
-    public class ScriptableObject : Object { }
+    public class AssetBundle : Object { }
 }

@@ -12,7 +12,6 @@ namespace UnityEngine
         public GameObject gameObject => go;
         public Transform transform => go.tr;
         public string tag { get => go.tag; set => go.tag = value; }
-        public bool CompareTag(string t) => go.tag == t;
         public Component GetComponent(Type type) => go.GetComponent(type);
         public T GetComponent<T>() => go.GetComponent<T>();
         public T[] GetComponents<T>() => go.GetComponents<T>();
@@ -20,7 +19,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive) => go.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive) => go.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
     }
 
     public class Behaviour : Component
@@ -31,7 +29,6 @@ namespace UnityEngine
             get => en;
             set { if (en == value) return; en = value; (this as MonoBehaviour)?.EnabledChanged(); }
         }
-        public bool isActiveAndEnabled => en && go != null && go.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour

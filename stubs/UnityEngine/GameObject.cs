@@ -35,7 +35,6 @@ namespace UnityEngine
         public bool activeSelf => activeSelfF;
         public bool activeInHierarchy => activeSelfF && !destroyed && (tr.parentT != null ? tr.parentT.go.activeInHierarchy : !isAsset && !building);
         [Obsolete] public bool active { get => activeInHierarchy; set => SetActive(value); }
-        public bool CompareTag(string t) => tag == t;
 
         public void SetActive(bool value)
         {
@@ -79,6 +78,7 @@ namespace UnityEngine
         {
             if (typeof(Transform).IsAssignableFrom(type)) return tr;
             var c = (Component)Activator.CreateInstance(type, true);
+            Placeholders.NewSerializable(c);
             Attach(c);
             if (c is MonoBehaviour mb && activeInHierarchy) mb.Wake();
             return c;
@@ -135,13 +135,6 @@ namespace UnityEngine
             foreach (var child in tr.children) child.go.Collect(list, includeInactive);
         }
 
-        public T GetComponentInParent<T>()
-        {
-            for (var t = tr; t != null; t = t.parentT)
-                if (t.go.activeInHierarchy) foreach (var c in t.go.comps) if (c is T r) return r;
-            return default;
-        }
-
         // Calls the method on every MonoBehaviour of this object that has it.
         public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
         public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
@@ -193,13 +186,6 @@ namespace UnityEngine
         {
             foreach (var go in All()) if (go.tag == tag && go.activeInHierarchy) return go;
             return null;
-        }
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var list = new List<GameObject>();
-            foreach (var go in All()) if (go.tag == tag && go.activeInHierarchy) list.Add(go);
-            return list.ToArray();
         }
     }
 }

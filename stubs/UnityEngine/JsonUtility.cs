@@ -1,4 +1,4 @@
-// Stand-in for Unity's JsonUtility: public fields through System.Text.Json, then OnAfterDeserialize on the receivers (engine is not available here).
+// Stand-in for Unity's JsonUtility.FromJson: public fields through System.Text.Json, then OnAfterDeserialize on the receivers (engine is not available here).
 using System;
 using System.Collections;
 using System.Reflection;
@@ -23,7 +23,6 @@ namespace UnityEngine
             return result;
         }
 
-        public static string ToJson(object obj) => JsonSerializer.Serialize(obj, obj.GetType(), options);
 
         static void AfterDeserialize(object o, int depth)
         {

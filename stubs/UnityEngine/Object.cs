@@ -24,7 +24,6 @@ namespace UnityEngine
         public override bool Equals(object o) => ReferenceEquals(this, o) || (o == null && destroyed);
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name + " (" + GetType().FullName + ")";
-        public int GetInstanceID() => base.GetHashCode();
 
         // ---- Instantiate ----
         public static Object Instantiate(Object original) => Clone(original, null, false, null);
@@ -65,7 +64,7 @@ namespace UnityEngine
             go.activeSelfF = src.activeSelfF;
             map[src] = go; map[src.tr] = go.tr;
             var t = (RectTransform)go.tr; var s = (RectTransform)src.tr;
-            t.lp = s.lp; t.lr = s.lr; t.ls = s.ls; t.sizeDelta = s.sizeDelta; t.pivot = s.pivot; t.anchorMin = s.anchorMin; t.anchorMax = s.anchorMax;
+            t.lp = s.lp; t.lr = s.lr; t.ls = s.ls; t.sizeDelta = s.sizeDelta; t.pivot = s.pivot;
             foreach (var c in src.comps)
                 if (!(c is Transform)) { var nc = (Component)Activator.CreateInstance(c.GetType(), true); go.Attach(nc); map[c] = nc; }
             foreach (var child in src.tr.children)
@@ -85,7 +84,7 @@ namespace UnityEngine
             for (Type t = from.GetType(); t != null && t != typeof(Component); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized || f.IsInitOnly) continue;
+                    if (f.IsDefined(typeof(NonSerializedAttribute)) || f.IsInitOnly) continue;
                     Type ft = f.FieldType;
                     bool own = t.Assembly == stubs;
                     if (own ? !(ft.IsValueType || ft == typeof(string) || typeof(Object).IsAssignableFrom(ft))
@@ -112,6 +111,13 @@ namespace UnityEngine
                 foreach (var e in l) nl.Add(CopyValue(e, map));
                 return nl;
             }
+            if (v != null && !(v is string) && !v.GetType().IsValueType && v.GetType().IsDefined(typeof(SerializableAttribute), false))
+            {
+                var nv = Activator.CreateInstance(v.GetType());
+                foreach (var f in v.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+                    if (!f.IsDefined(typeof(NonSerializedAttribute))) f.SetValue(nv, CopyValue(f.GetValue(v), map));
+                return nv;
+            }
             return v;
         }
 
@@ -124,7 +130,6 @@ namespace UnityEngine
         }
         [Obsolete] public static void DestroyObject(Object obj) => Destroy(obj, 0f);
         [Obsolete] public static void DestroyObject(Object obj, float t) => Destroy(obj, t);
-        public static void DestroyImmediate(Object obj) => DestroyNow(obj);
 
         internal static void DestroyNow(Object obj)
         {
@@ -161,13 +166,6 @@ namespace UnityEngine
         {
             GameObject go = target as GameObject ?? (target as Component)?.go;
             if (go != null) go.tr.root.go.dontDestroy = true;
-        }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            foreach (var r in GameObject.roots.ToArray())
-                if (r.activeInHierarchy) { var c = r.GetComponentInChildren(typeof(T), false); if (c != null) return (T)(object)c; }
-            return null;
         }
     }
 }

@@ -49,7 +49,7 @@ namespace UnityEngine
     public static class Placeholders
     {
         // Length of the arrays and lists made for unset serialized array/List fields.
-        public const int PlaceholderArrayLength = 8;
+        public const int PlaceholderArrayLength = 16;
         // Blanks made for fields are themselves filled down to this depth (a scene/prefab object is depth 0).
         const int MaxFillDepth = 2;
 
@@ -93,6 +93,21 @@ namespace UnityEngine
 
         // Fills the unset serialized fields (public or [SerializeField]; of an engine object type, an array or a List of one)
         // declared by the game's classes. Returns the blank children made, inactive: the caller activates them.
+        // As Unity's serializer does for a new component: a serialized field of a [Serializable] class of the game's gets an instance.
+        internal static void NewSerializable(Component c)
+        {
+            Assembly stubs = typeof(Object).Assembly;
+            for (Type t = c.GetType(); t != null && t.Assembly != stubs; t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    Type ft = f.FieldType;
+                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsDefined(typeof(NonSerializedAttribute)) && ft.IsClass && ft != typeof(string)
+                        && !typeof(Object).IsAssignableFrom(ft) && ft.Assembly != stubs && ft.IsDefined(typeof(SerializableAttribute), false)
+                        && ft.GetConstructor(Type.EmptyTypes) != null && f.GetValue(c) == null)
+                        f.SetValue(c, Activator.CreateInstance(ft));
+                }
+        }
+
         internal static List<GameObject> Fill(MonoBehaviour mb)
         {
             var made = new List<GameObject>();
@@ -101,7 +116,7 @@ namespace UnityEngine
             for (Type t = mb.GetType(); t != null && t.Assembly != stubs; t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsNotSerialized || f.IsInitOnly || f.GetValue(mb) != null) continue;
+                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsDefined(typeof(NonSerializedAttribute)) || f.IsInitOnly || f.GetValue(mb) != null) continue;
                     Type ft = f.FieldType;
                     bool list = ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>);
                     Type elem = ft.IsArray ? ft.GetElementType() : list ? ft.GetGenericArguments()[0] : ft;

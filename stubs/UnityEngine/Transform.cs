@@ -44,24 +44,13 @@ namespace UnityEngine
         public void Rotate(Vector3 euler) => lr = lr * Quaternion.Euler(euler);
         public void Rotate(Vector3 euler, Space space) { if (space == Space.Self) Rotate(euler); else rotation = Quaternion.Euler(euler) * rotation; }
         public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
-        public void Translate(Vector3 v) => position += v;
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
 
         // ---- hierarchy ----
         public Transform parent { get => parentT; set => SetParent(value, true); }
         public Transform root { get { var t = this; while (t.parentT != null) t = t.parentT; return t; } }
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
-        public int GetSiblingIndex() => parentT == null ? GameObject.roots.IndexOf(go) : parentT.children.IndexOf(this);
-        public void SetSiblingIndex(int index)
-        {
-            if (parentT == null) return;
-            parentT.children.Remove(this);
-            parentT.children.Insert(Math.Max(0, Math.Min(index, parentT.children.Count)), this);
-        }
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-        public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
+        internal bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
 
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
@@ -111,7 +100,6 @@ namespace UnityEngine
                 if ((t = t.children.Find(c => c.go.name == part)) == null) return null;
             return t;
         }
-        public Transform FindChild(string path) => Find(path);
 
         // Walks the children by index, so a loop that reparents or destroys them does not throw.
         public IEnumerator GetEnumerator()
@@ -123,9 +111,7 @@ namespace UnityEngine
     public sealed class RectTransform : Transform
     {
         [NonSerialized] public Vector2 sizeDelta = new Vector2(100, 100), pivot = new Vector2(0.5f, 0.5f);
-        [NonSerialized] public Vector2 anchorMin = new Vector2(0.5f, 0.5f), anchorMax = new Vector2(0.5f, 0.5f);
         internal RectTransform() { }
-        public Vector2 anchoredPosition { get => lp; set => lp = new Vector3(value.x, value.y, lp.z); }
         public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
     }
 }

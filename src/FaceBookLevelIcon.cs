@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// The Facebook share icon of the win screen (WinPanelDetail).
+public class FaceBookLevelIcon : MonoBehaviour
+{
+}

@@ -1,0 +1,9 @@
+// An app request from the player's Facebook inbox.
+public struct FaceBookMessage
+{
+	public string id;
+	public string from_id;
+	public string from_name;
+	public string message;
+	public string created_time;
+}
