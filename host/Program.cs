@@ -13,16 +13,24 @@ using UnitySceneManager = UnityEngine.SceneManagement.SceneManager;
 public static class Program
 {
     // The scene table: each scene's root objects, each holding the game component of the same name.
-    // Main Camera and Canvas are in every scene (panels open under the Canvas).
+    // Main Camera and Canvas are in every scene (panels open under the Canvas); a name with no such class is an empty object.
     static readonly Dictionary<string, string[]> SceneTable = new Dictionary<string, string[]>
     {
         { "BeginLoad", new[] { "GameController", "GameControllerStart", "InitGame", "MusicController", "SoundController",
-            "BaseUIAnimation", "GamePush", "AdManager", "LoadingSceneUI", "BeginLoad" } },
+            "BaseUIAnimation", "GamePush", "AdManager", "LoadingSceneUI", "PayManager", "FireBase", "BeginLoad" } },
         { "LoadingScene", new[] { "LoadingScene" } },
         { "MainScene", new[] { "MainScene" } },
         { "LevelScene", new[] { "LevelScene", "MapController", "LevelSceneUI" } },
-        { "GameScene", new[] { "GameSceneUI" } },
+        { "GameScene", new[] { "GameSceneUI", "GameLogic", "PassLevel", "CandySpawner", "GribSpawner", "TopSpawner", "EffectSpawner",
+            "RemoveControlle", "DropController", "SkillLevel", "GameUI", "SkillBg", "CandyShuffleParent", "Guide", "SpriteGirl", "pandaSkill", "TopParent1" } },
         { "LevelEditor", new[] { "LevelEditor" } },
+    };
+
+    // The values the scene files would have given a root object's fields, where the game reads them before setting them.
+    static readonly Dictionary<string, Action<GameObject>> SceneValues = new Dictionary<string, Action<GameObject>>
+    {
+        { "LoadingSceneUI", go => go.GetComponent<LoadingSceneUI>().isForEver = true },
+        { "PassLevel", go => go.GetComponent<PassLevel>().GbNumberText.text = "0" },
     };
 
     static readonly Assembly GameAssembly = typeof(UI).Assembly;
@@ -72,10 +80,9 @@ public static class Program
         foreach (string name in roots)
         {
             Type type = GameAssembly.GetType(name);
-            if (type != null)
-            {
-                EngineLoop.SceneObject(name, type);
-            }
+            Action<GameObject> values;
+            SceneValues.TryGetValue(name, out values);
+            EngineLoop.SceneObject(name, values, type == null ? new Type[0] : new[] { type });
         }
     }
 

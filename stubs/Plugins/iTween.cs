@@ -39,6 +39,6 @@ public class iTween : MonoBehaviour
         if (isLocal) transform.localPosition = v; else transform.position = v;
         if (p < 1f) return;
         Destroy(this);
-        if (!string.IsNullOrEmpty(onComplete)) gameObject.SendMessage(onComplete);
+        if (!string.IsNullOrEmpty(onComplete)) gameObject.SendMessage(onComplete, null, SendMessageOptions.DontRequireReceiver);
     }
 }

@@ -131,7 +131,10 @@ namespace UnityEngine
         public static IEnumerable<GameObject> Roots() => GameObject.roots.FindAll(r => !r.destroyed);
 
         // Builds a scene root object: inactive, with its components and blanks for their unset serialized fields, then activated.
-        public static GameObject SceneObject(string name, params Type[] components)
+        public static GameObject SceneObject(string name, params Type[] components) => SceneObject(name, null, components);
+
+        // setup runs before the object wakes, with its fields filled: the values the missing scene file would have set.
+        public static GameObject SceneObject(string name, Action<GameObject> setup, params Type[] components)
         {
             var go = new GameObject(name) { placeholder = true };
             go.activeSelfF = false;
@@ -140,6 +143,7 @@ namespace UnityEngine
             foreach (var c in go.comps.ToArray())
                 if (c is MonoBehaviour mb && !mb.filled) { mb.filled = true; blanks.AddRange(Placeholders.Fill(mb)); }
             foreach (var b in blanks) b.activeSelfF = true;
+            if (setup != null) setup(go);
             go.SetActive(true);
             return go;
         }

@@ -118,6 +118,7 @@ namespace UnityEngine
                 {
                     if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsDefined(typeof(NonSerializedAttribute)) || f.IsInitOnly || f.GetValue(mb) != null) continue;
                     Type ft = f.FieldType;
+                    if (ft.IsArray && ft.GetArrayRank() > 1) continue;
                     bool list = ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>);
                     Type elem = ft.IsArray ? ft.GetElementType() : list ? ft.GetGenericArguments()[0] : ft;
                     if (!typeof(Object).IsAssignableFrom(elem) || elem.IsAbstract || elem == typeof(Object)
@@ -137,6 +138,9 @@ namespace UnityEngine
         static Object Blank(Type type, string name, GameObject owner, List<GameObject> made)
         {
             if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) return Asset(type, name);
+            // A game script the owner itself holds (e.g. a field of the owner's own type) is that script, as a prefab would wire it.
+            if (type.Assembly != typeof(Object).Assembly && owner.comps.Exists(c => type.IsInstanceOfType(c)))
+                return owner.comps.Find(c => type.IsInstanceOfType(c));
             var child = new GameObject(name) { placeholder = true, fillDepth = owner.fillDepth + 1 };
             child.activeSelfF = false;
             child.tr.SetParent(owner.tr, false);

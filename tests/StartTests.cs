@@ -1,0 +1,24 @@
+using Xunit;
+
+// J1-J5, J42: the first and later launches, through the host as a player starts the game.
+public class StartTests
+{
+    [Fact]
+    public void FirstLaunchGrantsTheStartingSkillsAndGoesIntoALevel()
+    {
+        var host = new HostRun();
+        string output = host.Run("wait 4", "screen", "prefs", "quit");
+        Assert.Contains("scene GameScene", output);
+        Assert.Contains("pref DB_FirstLogin=1", output);
+        Assert.Contains("pref DB_SkillOpen_0=1", output);
+    }
+
+    [Fact]
+    public void SecondLaunchGoesToTheMap()
+    {
+        var host = new HostRun();
+        host.Run("wait 4", "quit");
+        string output = host.Run("wait 4", "screen", "quit");
+        Assert.Contains("scene LevelScene", output);
+    }
+}
