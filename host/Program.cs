@@ -200,6 +200,8 @@ public static class Program
         if (text != null && !string.IsNullOrEmpty(text.text)) line += " \"" + text.text + "\"";
         Image image = t.GetComponents<Component>().OfType<Image>().FirstOrDefault();
         if (image != null && image.sprite != null) line += " [" + image.sprite.name + "]";
+        AudioSource audio = t.GetComponents<Component>().OfType<AudioSource>().FirstOrDefault();
+        if (audio != null && audio.isPlaying) line += " <" + audio.clip.name + (audio.mute ? ", muted>" : ">");
         System.Console.WriteLine(line);
         foreach (Transform child in t)
         {

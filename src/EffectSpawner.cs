@@ -31,8 +31,6 @@ public class EffectSpawner : MonoBehaviour
     // The row brush and the column brush sweep to the far ends of their lines.
     public void CreateSkill_brush(GameObject brushRow, GameObject brushCol, Vector3 rowFrom, Vector3 colFrom, Vector2 rowTo, Vector2 colTo)
     {
-        brushRow.transform.position = rowFrom;
-        brushCol.transform.position = colFrom;
         brushRow.transform.DOMove(rowTo, 0.8f).OnComplete(() => Destroy(brushRow));
         brushCol.transform.DOMove(colTo, 0.8f).OnComplete(() => Destroy(brushCol));
     }

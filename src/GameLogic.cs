@@ -130,7 +130,6 @@ public class GameLogic : MonoBehaviour
             key = obj.GetComponent<IceCreamObj>().ice.Key;
         }
         PassLevel.action.RemoveTarget(obj.transform.localPosition, 0, 0, key);
-        Singleton<LevelManager>.Instance.AddScore(iScore);
         Destroy(obj);
     }
 }

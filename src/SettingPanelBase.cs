@@ -229,6 +229,7 @@ public class SettingPanelBase : BasePanel
 	}
 
 	}
+	[System.Serializable]
 	public class SettingPanelDetail
 	{
 		public UnityEngine.UI.Text UserIdText_Text;

@@ -20,5 +20,6 @@ public class StartTests
         host.Run("wait 4", "quit");
         string output = host.Run("wait 4", "screen", "quit");
         Assert.Contains("scene LevelScene", output);
+        Assert.Contains("audiosource <MusicClips1>", output);
     }
 }

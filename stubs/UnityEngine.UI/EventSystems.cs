@@ -79,7 +79,8 @@ namespace UnityEngine.EventSystems
             {
                 if (!(c is T h) || !c) continue;
                 if (c is Behaviour b && !(b.enabled && go.activeInHierarchy)) continue;
-                call(h, data);
+                // As in Unity, an exception in a handler is logged and the click goes on.
+                try { call(h, data); } catch (Exception e) { Debug.LogException(e); }
                 any = true;
             }
             return any;

@@ -34,6 +34,7 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         [NonSerialized] internal bool awoken, started, live, filled;
+        [NonSerialized] internal List<GameObject> blanks;
         [NonSerialized] internal readonly List<Coroutine> routines = new List<Coroutine>();
 
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -66,8 +67,9 @@ namespace UnityEngine
             if (!awoken)
             {
                 awoken = true;
-                var blanks = go.placeholder && !filled ? Placeholders.Fill(this) : null;
+                var blanks = go.placeholder && !filled ? Placeholders.Fill(this) : this.blanks;
                 filled = true;
+                this.blanks = null;
                 Send("Awake");
                 if (blanks != null) foreach (var b in blanks) b.SetActive(true);
                 if (destroyed || !go.activeInHierarchy) return;

@@ -80,6 +80,13 @@ namespace UnityEngine
             var c = (Component)Activator.CreateInstance(type, true);
             Placeholders.NewSerializable(c);
             Attach(c);
+            // On a placeholder the missing prefab's data is there from the start: the blanks are made now, woken with the script.
+            if (placeholder && c is MonoBehaviour pm)
+            {
+                pm.filled = true;
+                pm.blanks = Placeholders.Fill(pm);
+                if (!activeInHierarchy) { foreach (var b in pm.blanks) b.activeSelfF = true; pm.blanks = null; }
+            }
             if (c is MonoBehaviour mb && activeInHierarchy) mb.Wake();
             return c;
         }
