@@ -26,11 +26,13 @@ public static class Program
         { "LevelEditor", new[] { "LevelEditor" } },
     };
 
-    // The values the scene files would have given a root object's fields, where the game reads them before setting them.
+    // The values the scene files would have given a root object's fields, where the game reads them before setting them,
+    // or left empty where the game fills the field itself (a blank there would act as a live object).
     static readonly Dictionary<string, Action<GameObject>> SceneValues = new Dictionary<string, Action<GameObject>>
     {
         { "LoadingSceneUI", go => go.GetComponent<LoadingSceneUI>().isForEver = true },
         { "PassLevel", go => go.GetComponent<PassLevel>().GbNumberText.text = "0" },
+        { "Guide", go => { Guide guide = go.GetComponent<Guide>(); guide.GuideUIScript.gameObject.SetActive(false); guide.GuideUIScript = null; } },
     };
 
     static readonly Assembly GameAssembly = typeof(UI).Assembly;
