@@ -1,6 +1,6 @@
 using Xunit;
 
-// J1-J5, J42: the first and later launches, through the host as a player starts the game.
+// J1-J3, J5: the first and later launches, through the host as a player starts the game.
 public class StartTests
 {
     [Fact]
@@ -11,6 +11,7 @@ public class StartTests
         Assert.Contains("scene GameScene", output);
         Assert.Contains("pref DB_FirstLogin=1", output);
         Assert.Contains("pref DB_SkillOpen_0=1", output);
+        Assert.Contains("pref skill_spoon=1", output);
     }
 
     [Fact]
@@ -18,8 +19,11 @@ public class StartTests
     {
         var host = new HostRun();
         host.Run("wait 4", "quit");
-        string output = host.Run("wait 4", "screen", "quit");
+        string output = host.Run("wait 4", "screen", "prefs", "quit");
         Assert.Contains("scene LevelScene", output);
         Assert.Contains("audiosource <MusicClips1>", output);
+        // The first-run grants are given once.
+        Assert.Contains("pref skill_spoon=1", output);
+        Assert.Contains("pref skill_play1=1", output);
     }
 }
