@@ -25,4 +25,19 @@ public class PanelTests
         Assert.Contains("host: quit", output);
         Assert.DoesNotContain("> screen", output);
     }
+
+    [Fact]
+    public void APanelOpenedOverAnotherClosesBackToIt()
+    {
+        var host = new HostRun();
+        host.Run("wait 4", "quit");
+        string output = host.Run("wait 4", "call LevelSceneUI OpenSettingUI", "wait 1", "click Canvas/SettingPanel/Panel_ft/bg_ft/S_PrpButton",
+            "wait 1", "screen", "click Canvas/PrivacyPolicyPanel/BgImage/S_CloseButton", "wait 1", "screen", "quit");
+        string both = output.Substring(0, output.IndexOf("> click Canvas/PrivacyPolicyPanel"));
+        string after = output.Substring(output.IndexOf("> wait 1", output.IndexOf("> click Canvas/PrivacyPolicyPanel")));
+        Assert.Contains("  SettingPanel", both);
+        Assert.Contains("  PrivacyPolicyPanel", both);
+        Assert.Contains("  SettingPanel", after);
+        Assert.DoesNotContain("PrivacyPolicyPanel", after);
+    }
 }
