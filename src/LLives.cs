@@ -29,19 +29,6 @@ public class LLives : MonoBehaviour
         SelectImg.SetActive(false);
     }
 
-    // The row's SelectBtn.
-    public void ClickSelect()
-    {
-        if (bSelect)
-        {
-            OffSelect();
-        }
-        else
-        {
-            OnSelect();
-        }
-    }
-
     public void SetFaceBookID(string id)
     {
         friendID = id;

@@ -46,10 +46,4 @@ public class ReadBuy : BaseUI
             Singleton<UserManager>.Instance.buySkill(data.BuySkillMoney, data.BuySkillCount, (Put_SkillType)(data.BuySkillIndex > 5 ? data.BuySkillIndex - 3 : data.BuySkillIndex));
         }
     }
-
-    // The close button.
-    public void Close()
-    {
-        CloseUI(false);
-    }
 }
