@@ -40,18 +40,21 @@ public static class Program
     public static int Main(string[] args)
     {
         string script = null;
+        string firstScene = "BeginLoad";
         for (int i = 0; i < args.Length; i++)
         {
             if (args[i] == "--prefs") PlayerPrefs.FilePath = args[++i];
             else if (args[i] == "--script") script = args[++i];
             else if (args[i] == "--android") Application.platform = RuntimePlatform.Android;
+            else if (args[i] == "--scene") firstScene = args[++i];
+            else if (args[i] == "--seed") UnityEngine.Random.InitState(int.Parse(args[++i]));
         }
         foreach (var scene in SceneTable)
         {
             string[] roots = scene.Value;
             UnitySceneManager.Scenes[scene.Key] = () => BuildScene(roots);
         }
-        UnitySceneManager.LoadScene("BeginLoad");
+        UnitySceneManager.LoadScene(firstScene);
         EngineLoop.Step();
 
         TextReader input = script == null ? System.Console.In : new StreamReader(script);
@@ -67,7 +70,7 @@ public static class Program
             }
             catch (Exception e)
             {
-                System.Console.WriteLine("host: " + e.Message);
+                System.Console.WriteLine("host: " + (e.TargetSite?.DeclaringType == typeof(Program) ? e.Message : e.ToString()));
             }
         }
         if (!EngineLoop.QuitRequested) Application.Quit();
@@ -102,6 +105,9 @@ public static class Program
             case "call":
                 Call(Find(cmd[1]), cmd[2], cmd.Skip(3).ToArray());
                 EngineLoop.Step();
+                break;
+            case "type":
+                Find(cmd[1]).GetComponent<InputField>().text = string.Join(" ", cmd.Skip(2));
                 break;
             case "tap":
                 Press(new Vector3(F(cmd[1]), F(cmd[2]), 0), new Vector3(F(cmd[1]), F(cmd[2]), 0));
@@ -187,7 +193,14 @@ public static class Program
             if (m != null)
             {
                 object[] values = m.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-                m.Invoke(c, values);
+                try
+                {
+                    m.Invoke(c, values);
+                }
+                catch (TargetInvocationException e)
+                {
+                    System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                }
                 return;
             }
         }
@@ -202,6 +215,8 @@ public static class Program
         if (text != null && !string.IsNullOrEmpty(text.text)) line += " \"" + text.text + "\"";
         Image image = t.GetComponents<Component>().OfType<Image>().FirstOrDefault();
         if (image != null && image.sprite != null) line += " [" + image.sprite.name + "]";
+        SpriteRenderer sprite = t.GetComponents<Component>().OfType<SpriteRenderer>().FirstOrDefault();
+        if (sprite != null && sprite.sprite != null) line += " [" + sprite.sprite.name + "]";
         AudioSource audio = t.GetComponents<Component>().OfType<AudioSource>().FirstOrDefault();
         if (audio != null && audio.isPlaying) line += " <" + audio.clip.name + (audio.mute ? ", muted>" : ">");
         System.Console.WriteLine(line);

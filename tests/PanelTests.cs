@@ -6,11 +6,9 @@ public class PanelTests
     [Fact]
     public void FOnTheMapOpensTheQuitPanelAndKeepClosesIt()
     {
-        var host = new HostRun();
-        host.Run("wait 4", "quit");
-        string output = host.Run("wait 4", "key F", "wait 1", "screen", "click Canvas/GameQuitPanel/bgImage/keepButton", "wait 1", "screen", "quit");
-        string opened = output.Substring(0, output.IndexOf("> click"));
-        string closed = output.Substring(output.IndexOf("> wait 1", output.IndexOf("> click")));
+        string output = HostRun.Returning().Run("wait 4", "key F", "wait 1", "screen", "click Canvas/GameQuitPanel/bgImage/keepButton", "wait 1", "screen", "quit");
+        string opened = HostRun.Section(output, "> screen", "> click");
+        string closed = HostRun.Section(output, "> screen", null, "> click");
         Assert.Contains("  GameQuitPanel", opened);
         Assert.Contains("CenterText \"Do you want to quit the game?\"", opened);
         Assert.DoesNotContain("GameQuitPanel", closed);
@@ -19,22 +17,17 @@ public class PanelTests
     [Fact]
     public void QuitOnTheQuitPanelEndsTheGame()
     {
-        var host = new HostRun();
-        host.Run("wait 4", "quit");
-        string output = host.Run("wait 4", "key F", "wait 1", "click Canvas/GameQuitPanel/bgImage/QuitButton", "wait 1", "screen");
-        Assert.Contains("host: quit", output);
-        Assert.DoesNotContain("> screen", output);
+        string output = HostRun.Returning().Run("wait 4", "key F", "wait 1", "click Canvas/GameQuitPanel/bgImage/QuitButton", "wait 1", "screen");
+        Assert.DoesNotContain("> wait 1", HostRun.Section(output, "> click"));
     }
 
     [Fact]
     public void APanelOpenedOverAnotherClosesBackToIt()
     {
-        var host = new HostRun();
-        host.Run("wait 4", "quit");
-        string output = host.Run("wait 4", "call LevelSceneUI OpenSettingUI", "wait 1", "click Canvas/SettingPanel/Panel_ft/bg_ft/S_PrpButton",
+        string output = HostRun.Returning().Run("wait 4", "call LevelSceneUI OpenSettingUI", "wait 1", "click Canvas/SettingPanel/Panel_ft/bg_ft/S_PrpButton",
             "wait 1", "screen", "click Canvas/PrivacyPolicyPanel/BgImage/S_CloseButton", "wait 1", "screen", "quit");
-        string both = output.Substring(0, output.IndexOf("> click Canvas/PrivacyPolicyPanel"));
-        string after = output.Substring(output.IndexOf("> wait 1", output.IndexOf("> click Canvas/PrivacyPolicyPanel")));
+        string both = HostRun.Section(output, "> screen", "> click");
+        string after = HostRun.Section(output, "> screen", null, "> click Canvas/PrivacyPolicyPanel");
         Assert.Contains("  SettingPanel", both);
         Assert.Contains("  PrivacyPolicyPanel", both);
         Assert.Contains("  SettingPanel", after);

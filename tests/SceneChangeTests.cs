@@ -6,12 +6,10 @@ public class SceneChangeTests
     [Fact]
     public void StartingALevelGoesThroughTheLoadingSceneIntoTheGame()
     {
-        var host = new HostRun();
-        host.Run("wait 4", "quit");
-        string output = host.Run("wait 4", "call MapController/MapScrollView/MapBtnParObj(Clone)/1 SelectLevel", "wait 1",
+        string output = HostRun.Returning().Run("wait 4", "call MapController/MapScrollView/MapBtnParObj(Clone)/1 SelectLevel", "wait 1",
             "click Canvas/PlayPanel/bg/StartButton", "wait 0.03", "screen", "wait 5", "screen", "quit");
-        string loading = output.Substring(output.IndexOf("> wait 0.03"), output.IndexOf("> wait 5") - output.IndexOf("> wait 0.03"));
-        string game = output.Substring(output.IndexOf("> wait 5"));
+        string loading = HostRun.Section(output, "> wait 0.03", "> wait 5");
+        string game = HostRun.Section(output, "> wait 5");
         Assert.Contains("scene LoadingScene", loading);
         Assert.Contains("  Loading_img", loading);
         Assert.Contains("scene GameScene", game);

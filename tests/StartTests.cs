@@ -17,9 +17,7 @@ public class StartTests
     [Fact]
     public void SecondLaunchGoesToTheMap()
     {
-        var host = new HostRun();
-        host.Run("wait 4", "quit");
-        string output = host.Run("wait 4", "screen", "prefs", "quit");
+        string output = HostRun.Returning().Run("wait 4", "screen", "prefs", "quit");
         Assert.Contains("scene LevelScene", output);
         Assert.Contains("audiosource <MusicClips1>", output);
         // The first-run grants are given once.

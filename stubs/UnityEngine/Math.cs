@@ -140,7 +140,8 @@ namespace UnityEngine
 
     public static class Random
     {
-        static readonly System.Random rng = new System.Random();
+        static System.Random rng = new System.Random();
+        public static void InitState(int seed) => rng = new System.Random(seed);
         public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
         // Integer form: max is exclusive, as in Unity (returns min when max <= min).
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
