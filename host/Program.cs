@@ -23,7 +23,7 @@ public static class Program
         { "LevelScene", new[] { "LevelScene", "MapController", "LevelSceneUI" } },
         { "GameScene", new[] { "GameSceneUI", "GameLogic", "PassLevel", "CandySpawner", "GribSpawner", "TopSpawner", "EffectSpawner",
             "RemoveControlle", "DropController", "SkillLevel", "GameUI", "SkillBg", "CandyShuffleParent", "Guide", "SpriteGirl", "pandaSkill", "TopParent1" } },
-        { "LevelEditor", new[] { "LevelEditor" } },
+        { "LevelEditor", new[] { "LevelEditor", "EditorLevelType" } },
     };
 
     // The values the scene files would have given a root object's fields, where the game reads them before setting them,
@@ -33,6 +33,28 @@ public static class Program
         { "LoadingSceneUI", go => go.GetComponent<LoadingSceneUI>().isForEver = true },
         { "PassLevel", go => go.GetComponent<PassLevel>().GbNumberText.text = "0" },
         { "Guide", go => { Guide guide = go.GetComponent<Guide>(); guide.GuideUIScript.gameObject.SetActive(false); guide.GuideUIScript = null; } },
+        // The editor's dropdowns list the layers and the level types in the order the code reads them; a layer or level type
+        // chosen shows its palette or goal editor; the cells painted on take a tap.
+        { "LevelEditor", go =>
+            {
+                LevelEditor editor = go.GetComponent<LevelEditor>();
+                string[] layers = { "地形", "雪糕", "传送门", "障碍物", "糖果", "掉落糖果", "顶部", "技能" };
+                editor.dropdown.options = layers.Select(t => new Dropdown.OptionData(t)).ToList();
+                editor.dropdown2.options = layers.Select(t => new Dropdown.OptionData(t)).ToList();
+                editor.leveldropdown.options = new[] { "订单类型", "饼干关卡", "雪糕关卡", "巧克力关卡", "狼关卡", "老虎关卡", "收集地板" }.Select(t => new Dropdown.OptionData(t)).ToList();
+                editor.dropdown.onValueChanged.AddListener(i => editor.changeType());
+                editor.leveldropdown.onValueChanged.AddListener(i => editor.changeLevelType());
+                editor.CellPrefab.AddComponent<BoxCollider2D>().size = new Vector2(DataManager.CandySzie, DataManager.CandySzie);
+                editor.IcePrefab.AddComponent<BoxCollider2D>().size = new Vector2(DataManager.CandySzie, DataManager.CandySzie);
+            } },
+        { "EditorLevelType", go =>
+            {
+                EditorLevelType levelType = go.GetComponent<EditorLevelType>();
+                levelType.LevelSelect.AddComponent<EditorLevelSelect>();
+                levelType.LevelSelect.SetActive(false);
+                foreach (EditorLevelTypeObj blank in levelType.dindanArray.Concat(levelType.laohuArray).Concat(levelType.mubiaoArray)) blank.gameObject.SetActive(false);
+                levelType.dindanArray = levelType.laohuArray = levelType.mubiaoArray = new EditorLevelTypeObj[0];
+            } },
     };
 
     static readonly Assembly GameAssembly = typeof(UI).Assembly;
@@ -169,7 +191,8 @@ public static class Program
         EngineLoop.Step();
     }
 
-    // An active object by its path from a root, e.g. "Canvas/GameQuitPanel/QuitButton".
+    // An active object by its path from a root, e.g. "Canvas/GameQuitPanel/QuitButton"; NAME[N] is the N-th (from 0) of the
+    // active children of that name.
     static GameObject Find(string path)
     {
         // Walks the children by name rather than Transform.Find, which makes missing children on placeholders.
@@ -177,7 +200,9 @@ public static class Program
         Transform found = null;
         foreach (string part in path.Split('/'))
         {
-            found = level.FirstOrDefault(t => t.name == part && t.gameObject.activeInHierarchy);
+            int n = part.EndsWith("]") ? part.LastIndexOf('[') : -1;
+            string name = n > 0 ? part.Substring(0, n) : part;
+            found = level.Where(t => t.name == name && t.gameObject.activeInHierarchy).Skip(n > 0 ? int.Parse(part.Substring(n + 1, part.Length - n - 2)) : 0).FirstOrDefault();
             if (found == null) throw new Exception("no active object " + path);
             level = found.Cast<Transform>();
         }

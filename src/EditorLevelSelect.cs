@@ -25,7 +25,7 @@ public class EditorLevelSelect : MonoBehaviour {
 		for(int i=0; i<keys.Count; i++){
 			string key = keys.ToArray()[i];
 
-			if(key == string.Empty)
+			if(key == string.Empty || key == "@")
 				continue;
 
 			ObjTmp = GameObject.Instantiate(mGameObj) as GameObject;

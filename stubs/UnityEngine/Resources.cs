@@ -30,17 +30,22 @@ namespace UnityEngine
             else if (type == typeof(GameObject) || type == typeof(Object)) r = Placeholders.Prefab(name);
             else if (typeof(Component).IsAssignableFrom(type)) r = ((GameObject)Load(path, typeof(GameObject))).GetComponent(type);
             else if (typeof(Object).IsAssignableFrom(type) && !type.IsAbstract) r = Placeholders.Asset(type, name);
-            if (r != null) cache[(path, type)] = r;
+            if (r != null && !(r is TextAsset)) cache[(path, type)] = r;
             return r;
         }
 
+        // The run's own Resources folder (under Application.dataPath, where the engine's editor saves assets) comes before
+        // the shipped one; text is read afresh on each load, so what was saved there is what is loaded next.
         static string FindFile(string path)
         {
-            string full = Path.Combine(Root, path);
-            string dir = Path.GetDirectoryName(full), name = Path.GetFileName(full);
-            if (!Directory.Exists(dir)) return null;
-            foreach (var f in Directory.GetFiles(dir, name + ".*"))
-                if (Path.GetFileNameWithoutExtension(f) == name && !f.EndsWith(".meta")) return f;
+            foreach (string root in new[] { Path.Combine(Application.dataPath, "Resources"), Root })
+            {
+                string full = Path.Combine(root, path);
+                string dir = Path.GetDirectoryName(full), name = Path.GetFileName(full);
+                if (!Directory.Exists(dir)) continue;
+                foreach (var f in Directory.GetFiles(dir, name + ".*"))
+                    if (Path.GetFileNameWithoutExtension(f) == name && !f.EndsWith(".meta")) return f;
+            }
             return null;
         }
     }
