@@ -15,7 +15,7 @@ namespace UnityEngine
         public static Object Load(string path) => Load(path, typeof(Object));
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
 
-        // TextAsset: the file <Root>/<path>.<any extension>, or null. GameObject: a placeholder prefab.
+        // TextAsset: the file <path>.<any extension> under the run's Resources folder or <Root>, or null. GameObject: a placeholder prefab.
         // Other assets (Sprite, Texture2D, AudioClip, ...): a blank named asset, as the art is absent.
         public static Object Load(string path, Type type)
         {
