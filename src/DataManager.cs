@@ -529,13 +529,23 @@ public class DataManager : Singleton<DataManager>
 
     public void ClearPush()
     {
+        SaveDBKey("DB_PushList", string.Empty);
     }
     public void ClearOldPush()
     {
+        string sPush = string.Empty;
+        foreach (string sOne in GetDBKey("DB_PushList", string.Empty).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+        {
+            if (int.Parse(sOne.Split(',')[1]) > DateTimeToStamp(DateTime.Now))
+                sPush = sPush + sOne + ";";
+        }
+        SaveDBKey("DB_PushList", sPush);
     }
 
     public void InsPush(int p_id, DateTime d_time)
     {
+        ClearOldPush();
+        SaveDBKey("DB_PushList", GetDBKey("DB_PushList", string.Empty) + p_id + "," + DateTimeToStamp(d_time) + ";");
     }
 
 
@@ -592,6 +602,7 @@ public class DataManager : Singleton<DataManager>
 
     public void TestDeletePush()
     {
+        ClearPush();
     }
 
     private DateTime StampToDateTime(string timeStamp)

@@ -91,10 +91,24 @@ public class GamePush : MonoBehaviour {
     /// <param name='newDate'> deliver date </param>
     public void NotificationMessage(string message, DateTime newDate, bool isRepeatDay, int p_id = 0)
     {
+        // On Android, AndroidLocalNotification posts the same notice.
+        int delay_int = (int)(newDate - DateTime.Now).TotalSeconds;
+        if (delay_int <= 0 || Application.platform == RuntimePlatform.Android)
+            return;
+
+        DataManager.Instance.InsPush(p_id, newDate);
+        CandyLocalNotification.SendNotification(delay_int, "", message, new Color32(0xff, 0x44, 0x44, 255),
+                                           true, true, true, "", CandyLocalNotification.NotificationExecuteMode.Inexact);
     }
 
     public void AndroidLocalNotification(string message, int delay_int, int id, bool AlwayIsShown_Boolean)
     {
+        if (delay_int <= 0 || Application.platform != RuntimePlatform.Android)
+            return;
+
+        DataManager.Instance.InsPush(id, DateTime.Now.AddSeconds(delay_int));
+        CandyLocalNotification.SendNotification(delay_int, "", message, new Color32(0xff, 0x44, 0x44, 255),
+                                           true, true, true, "", CandyLocalNotification.NotificationExecuteMode.Inexact);
     }
 
     /// <summary>
@@ -440,5 +454,7 @@ public class GamePush : MonoBehaviour {
     //清除队列
     void ClearAndoridPush()
 	{
+		CandyLocalNotification.CancelAllNotifications();
+		DataManager.Instance.ClearPush();
 	}
 }

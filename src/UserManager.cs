@@ -85,6 +85,35 @@ public class UserManager : Singleton<UserManager>
 
 	public void delPower(int _iLove=1)
 	{
+		if(getLoveInfinite()>0)
+		{
+			return;
+		}
+		int iLove = Singleton<DataManager>.Instance.GetDBKey("DB_LoveCount",0);
+		if(_iLove>iLove)
+		{
+			_iLove = iLove;
+		}
+		if(_iLove<1)
+		{
+			return;
+		}
+		int iFTime = Singleton<DataManager>.Instance.GetDBKey("DB_FullLoveTime",0);
+		if(iLove>=Singleton<DataManager>.Instance.iLoveMaxAll || iFTime<Util.GetNowTime())
+		{
+			iFTime = Util.GetNowTime();
+		}
+		iFTime = iFTime+Singleton<LevelManager>.Instance.ResTime*_iLove;
+		Singleton<DataManager>.Instance.SaveDBKey("DB_FullLoveTime",iFTime);
+
+		iLove = iLove-_iLove;
+
+		Singleton<DataManager>.Instance.SaveDBKey("DB_LoveCount",iLove);
+
+		if(LevelSceneUI.action != null)
+		{
+			LevelSceneUI.action.RefreshUI();
+		}
 	}
 	
 	public void AddLoveInfinite(float iH)

@@ -1,4 +1,4 @@
-// Stand-in for the Android local-notification plug-in: logs the notification instead of posting it (no device here).
+// Stand-in for the Android local-notification plug-in: logs the notifications posted and cancelled instead of posting them (no device here).
 using UnityEngine;
 
 public class CandyLocalNotification
@@ -8,4 +8,6 @@ public class CandyLocalNotification
     public static void SendNotification(int delaySeconds, string title, string message, Color32 bgColor, bool sound = true, bool vibrate = true,
         bool lights = true, string bigIcon = "", NotificationExecuteMode executeMode = NotificationExecuteMode.Inexact)
         => Debug.Log("Local notification in " + delaySeconds + "s: " + title + " - " + message);
+
+    public static void CancelAllNotifications() => Debug.Log("Local notifications cancelled");
 }

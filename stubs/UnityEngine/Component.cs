@@ -42,9 +42,10 @@ namespace UnityEngine
         internal static MethodInfo Find(Type type, string name)
         {
             if (methods.TryGetValue((type, name), out var m)) return m;
+            // A message method may be declared with the message's parameter or without it.
             for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (var mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (mi.Name == name && mi.GetParameters().Length == (name == "OnApplicationPause" ? 1 : 0) && !mi.ContainsGenericParameters) { m = mi; break; }
+                    if (mi.Name == name && mi.GetParameters().Length <= (name == "OnApplicationPause" ? 1 : 0) && !mi.ContainsGenericParameters) { m = mi; break; }
             return methods[(type, name)] = m;
         }
 
@@ -55,7 +56,7 @@ namespace UnityEngine
             if (m == null) return false;
             try
             {
-                var r = m.Invoke(this, args.Length == 0 ? null : args);
+                var r = m.Invoke(this, m.GetParameters().Length == 0 ? null : args);
                 if (r is IEnumerator e && go.activeInHierarchy) StartCoroutine(e);
             }
             catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException); }

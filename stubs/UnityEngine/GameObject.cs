@@ -154,7 +154,7 @@ namespace UnityEngine
                 foreach (var m in c.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
                 {
                     int n = m.GetParameters().Length;
-                    if (m.Name != methodName || n > 1 || (n == 0 && value != null)) continue;
+                    if (m.Name != methodName || n > 1) continue;
                     any = true;
                     try { m.Invoke(mb, n == 0 ? null : new[] { value }); }
                     catch (System.Reflection.TargetInvocationException e) { Debug.LogException(e.InnerException); }
