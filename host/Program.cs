@@ -54,8 +54,14 @@ public static class Program
             string[] roots = scene.Value;
             UnitySceneManager.Scenes[scene.Key] = () => BuildScene(roots);
         }
-        UnitySceneManager.LoadScene(firstScene);
+        UnitySceneManager.LoadScene("BeginLoad");
         EngineLoop.Step();
+        if (firstScene != "BeginLoad")
+        {
+            // Another scene opens after the boot scene's first frame, with the boot scene's DontDestroyOnLoad objects, as a player has them.
+            UnitySceneManager.LoadScene(firstScene);
+            EngineLoop.Step();
+        }
 
         TextReader input = script == null ? System.Console.In : new StreamReader(script);
         string line;
