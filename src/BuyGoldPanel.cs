@@ -1,7 +1,9 @@
 using UnityEngine;
 
-// The gold shop: tab S_TButton the gold packs (one row a pack of Data/BuyGold, bought by BuyGoldeUI_Lgold.Pay),
-// S_TButton1 the gift packs, S_TButton2 the items bought with gold (Data/BuyDaoJuGoogle, through ReadBuy).
+// The gold shop, on the tab of DataManager.iSelectBuyChinaType as BuyChinaPanel: tab S_TButton (0) the items bought
+// with gold (Data/BuyDaoJuGoogle, through ReadBuy), S_TButton1 (1) the gift packs bought with gold (price in
+// Data/PayGoldChina, goods by PayManager.PayGive), S_TButton2 (2) the gold packs (one row a pack of Data/BuyGold,
+// bought by BuyGoldeUI_Lgold.Pay).
 public class BuyGoldPanel : BuyGoldPanelBase
 {
     public static BuyGoldPanel panel;
@@ -25,34 +27,55 @@ public class BuyGoldPanel : BuyGoldPanelBase
             obj.GetComponent<ByGoogleDaoJu>().SetType(i.ToString());
         }
         daoju.SetActive(false);
-        ClickBtnSelect(0);
+        // The free-gold and ad-free rows: no pack of the data fills them.
+        transform.Find("bg/goldbg11/goldbg12/Buygrld/LgoldFree").gameObject.SetActive(false);
+        transform.Find("bg/goldbg11/goldbg12/Buygrld/LgoldADFree").gameObject.SetActive(false);
+        ClickBtnSelect(Singleton<DataManager>.Instance.iSelectBuyChinaType);
+        Singleton<DataManager>.Instance.iSelectBuyChinaType = 2;
     }
 
     public void ClickBtnSelect(int index)
     {
-        detail.bg_Image.gameObject.SetActive(index == 0);
+        detail.daoju_Image.gameObject.SetActive(index == 0);
         detail.libao_Image.gameObject.SetActive(index == 1);
-        detail.daoju_Image.gameObject.SetActive(index == 2);
+        detail.bg_Image.gameObject.SetActive(index == 2);
+    }
+
+    public void Buy(string key)
+    {
+        int num = int.Parse(Singleton<DataManager>.Instance.dDataPayGoldChina[key]["money"]);
+        if (Singleton<UserManager>.Instance.getGold() < num)
+        {
+            UI.Instance.OpenPanel(UIPanelType.BuyGold);
+            return;
+        }
+        Singleton<UserManager>.Instance.delGold(num);
+        PayManager.pay.PayGive(key);
+        if (LevelSceneUI.action)
+        {
+            LevelSceneUI.action.RefreshUI();
+        }
     }
 
     public override void OnS_lbButton()
     {
-        PayManager.pay.Pay("CandyDay_LB1");
+        Buy("CandyDay_LB1");
     }
 
     public override void OnS_lbButton2()
     {
-        PayManager.pay.Pay("CandyDay_LB2");
+        Buy("CandyDay_LB2");
     }
 
     public override void OnS_lbButton3()
     {
-        PayManager.pay.Pay("CandyDay_LB3");
+        Buy("CandyDay_LB3");
     }
 
     public override void OnS_TButton()
     {
-        ClickBtnSelect(0);
+        ClickBtnSelect(Singleton<DataManager>.Instance.iSelectBuyChinaType);
+        Singleton<DataManager>.Instance.iSelectBuyChinaType = 2;
     }
 
     public override void OnS_TButton1()

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// Buys lives with gold (the lives row of Data/BuyDaoJuGoogle: iCount lives for price gold), or one more for a
+// Buys lives with gold (the lives row of Data/BuyDaoJuGoogle, icon 7: iCount lives for price gold), or one more for a
 // video ("FreePower", rewarded by PayManager).
 public class BuyLivesPanel : BuyLivesPanelBase
 {
@@ -12,7 +12,14 @@ public class BuyLivesPanel : BuyLivesPanelBase
     public override void InitUI()
     {
         panel = this;
-        Dictionary<string, string> row = Singleton<DataManager>.Instance.dDataBuyDaojuGoogle["9"];
+        Dictionary<string, string> row = null;
+        foreach (Dictionary<string, string> r in Singleton<DataManager>.Instance.dDataBuyDaojuGoogle.Values)
+        {
+            if (r["iconid"] == "7")
+            {
+                row = r;
+            }
+        }
         price = int.Parse(row["price"]);
         count = int.Parse(row["iCount"]);
         detail.iGold_Text.text = price.ToString();

@@ -49,7 +49,7 @@ public class PayManager : MonoBehaviour
 		}
 	}
 
-	// The goods of a pay key (the gold of its BuyGold row), logged as bought.
+	// The goods of a pay key (the gold and infinite-lives minutes of its BuyGold row, or a pack's items of its PayGold row), logged as bought.
 	public void PayGive(string key)
 	{
 		foreach (Dictionary<string, string> row in Singleton<DataManager>.Instance.dDataBuyGold.Values)
@@ -57,6 +57,20 @@ public class PayManager : MonoBehaviour
 			if (row["PayKey"] == key)
 			{
 				Singleton<UserManager>.Instance.addGold(int.Parse(row["iNum"]));
+				if (int.Parse(row["unlimitedlives"]) > 0)
+				{
+					Singleton<UserManager>.Instance.AddLoveInfinite(int.Parse(row["unlimitedlives"]) / 60f);
+				}
+			}
+		}
+		Dictionary<string, string> pack;
+		if (Singleton<DataManager>.Instance.dDataPayGold.TryGetValue(key, out pack) && pack["icon"] != string.Empty)
+		{
+			string[] icons = pack["icon"].Split('|');
+			string[] counts = pack["inumber1"].Split('|');
+			for (int i = 0; i < icons.Length; i++)
+			{
+				buyForIDSendRewardNoShow(int.Parse(icons[i]), int.Parse(counts[i]));
 			}
 		}
 		Singleton<DataManager>.Instance.SaveDBKey("PayKeyLog" + key, 1);
