@@ -45,10 +45,15 @@ public class CdKey2UI : BaseUI {
 
     #region 外部CDK方式                                                                        
     public void ClickCdKeyBtn() {
-        if (oldstr != string.Empty && oldstr == CdKeyText.text.ToString()) {
+        ClickCdKeyBtn(CdKeyText.text.ToString());
+    }
+
+    // The redemption of a typed code, also for the CdKey and CdKey2 panels.
+    public void ClickCdKeyBtn(string code) {
+        if (oldstr != string.Empty && oldstr == code) {
             return;
         }
-        oldstr = CdKeyText.text.ToString();
+        oldstr = code;
         TestFunc(oldstr);
         SoundController.Sound.playNow("button");
     }

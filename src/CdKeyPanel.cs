@@ -1,21 +1,20 @@
 using UnityEngine;
 
-// Redeems the code typed in the input field: on Android (Google build) the native side checks it (CheckCdKey).
+// Redeems the code typed in the input field through CdKey2UI's redemption: on Android (Google build) the native
+// side checks it (CheckCdKey), and the GM codes run behind the debug switch.
 public class CdKeyPanel : CdKeyPanelBase
 {
     public static CdKeyPanel panel;
+    private CdKey2UI cdKey;
 
     public override void InitUI()
     {
         panel = this;
+        cdKey = gameObject.AddComponent<CdKey2UI>();
     }
 
     public override void OnCdKeyButton()
     {
-        if (Application.platform == RuntimePlatform.Android && Singleton<DataManager>.Instance.b_isGoolge)
-        {
-            AndroidJavaObject jo = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-            jo.Call("CheckCdKey", detail.InputField_ft_InputField.text);
-        }
+        cdKey.ClickCdKeyBtn(detail.InputField_ft_InputField.text);
     }
 }
