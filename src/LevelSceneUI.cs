@@ -1366,7 +1366,7 @@ public class LevelSceneUI : MonoBehaviour
     {
         
         Singleton<DataManager>.Instance.iSelectBuyChinaType = 0;
-        Singleton<UIManager>.Instance.OpenUI(EnumUIType.BeiBaoUI);
+        UI.Instance.OpenPanel(UIPanelType.BeiBao, null);
     }
 
     public void ClickOpenSale1()
