@@ -5,8 +5,7 @@ using UnityEngine;
 public class WinPanel : BasePanel
 {
     public static WinPanel panel;
-    public GameObject Next_Btn;
-    public GameObject Share_Btn;
+    public WinPanelDetail detail;
 
     void Awake()
     {
@@ -15,7 +14,7 @@ public class WinPanel : BasePanel
 
     public void OpenNextBtn()
     {
-        Next_Btn.SetActive(true);
-        Share_Btn.SetActive(true);
+        detail.Next_Button_Button.gameObject.SetActive(true);
+        detail.FShare_Button_Button.gameObject.SetActive(true);
     }
 }
