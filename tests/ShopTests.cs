@@ -1,0 +1,77 @@
+using System.IO;
+using Xunit;
+
+// J24, J35, J40, J30 through the running game: gift packs bought with gold, the CD key, the bag, the Facebook join screen.
+public class ShopTests
+{
+    static HostRun Player(params string[] prefs)
+    {
+        HostRun host = HostRun.Returning("--android");
+        File.AppendAllLines(Path.Combine(host.Folder, "prefs.txt"), prefs);
+        return host;
+    }
+
+    [Fact]
+    public void AGiftPackBoughtWithGoldTakesItsPriceAndGrantsItsGoods()
+    {
+        string output = Player("i\tdb_gold\t200").Run("wait 4", "call LevelSceneUI OpenShop", "wait 1", "click Canvas/BuyGoldPanel/S_GameObject/S_TButton1",
+            "click Canvas/BuyGoldPanel/libao/goldbg13/Buygrld11/S_lbButton3", "wait 1", "prefs", "quit");
+        string prefs = HostRun.Section(output, "> prefs");
+        Assert.Contains("pref db_gold=170", prefs);
+        Assert.Contains("pref skill_spoon=3", prefs);
+        Assert.Contains("pref Love5=1", prefs);
+    }
+
+    [Fact]
+    public void AGiftPackShortOfGoldOpensTheGoldPacksAndTakesNothing()
+    {
+        string output = Player("i\tdb_gold\t5").Run("wait 4", "call LevelSceneUI OpenShop", "wait 1", "click Canvas/BuyGoldPanel/S_GameObject/S_TButton1",
+            "click Canvas/BuyGoldPanel/libao/goldbg13/Buygrld11/S_lbButton", "wait 1", "screen", "prefs", "quit");
+        string screen = HostRun.Section(output, "> screen", "> prefs");
+        Assert.Equal(2, screen.Split("\n  BuyGoldPanel").Length - 1);
+        Assert.Contains("pref db_gold=5", HostRun.Section(output, "> prefs"));
+        Assert.DoesNotContain("PayKeyLogCandyDay_LB1", output);
+    }
+
+    [Fact]
+    public void AGoldPackPaidInTheStoreEndsUnpaidAndCreditsNothing()
+    {
+        string output = Player("i\tdb_gold\t5").Run("wait 4", "call LevelSceneUI OpenShop", "wait 1",
+            "call Canvas/BuyGoldPanel/bg/goldbg11/goldbg12/Buygrld/Lgold(Clone) Pay", "wait 1", "prefs", "quit");
+        Assert.Contains("currentActivity.Pay(CandyDay_199_01)", output);
+        Assert.Contains("pref db_gold=5", HostRun.Section(output, "> prefs"));
+    }
+
+    [Fact]
+    public void ATypedCdKeyGoesToTheCheckOnceUntilItChanges()
+    {
+        string output = Player().Run("wait 4", "call LevelSceneUI ClickOpenCdKeyUI", "wait 1", "type Canvas/CdKeyPanel/bg_ft/InputField_ft ABC123",
+            "click Canvas/CdKeyPanel/bg_ft/Image_ft/CdKeyButton", "wait 1", "click Canvas/CdKeyPanel/bg_ft/Image_ft/CdKeyButton", "wait 1",
+            "type Canvas/CdKeyPanel/bg_ft/InputField_ft XYZ", "click Canvas/CdKeyPanel/bg_ft/Image_ft/CdKeyButton", "wait 1", "quit");
+        string typed = HostRun.Section(output, "> call LevelSceneUI ClickOpenCdKeyUI", "> type Canvas/CdKeyPanel/bg_ft/InputField_ft XYZ");
+        Assert.Equal(2, typed.Split("currentActivity.CheckCdKey(ABC123)").Length);
+        Assert.Contains("currentActivity.CheckCdKey(XYZ)", output);
+    }
+
+    [Fact]
+    public void TheBagListsALivesPackAndItsUseAddsALife()
+    {
+        string output = Player("i\tskill_spoon\t0", "i\tskill_xipai\t0", "i\tskill_brush\t0", "i\tskill_dropper\t0", "i\tskill_cream\t0",
+            "i\tskill_play1\t0", "i\tskill_play2\t0", "i\tskill_play3\t0", "i\tLove1\t1").Run("wait 4", "call LevelSceneUI ClickOpenBeibaoUI", "wait 1",
+            "call Canvas/BeiBaoPanel/DaojuObjF/DaojuObj(Clone) ClickIcon", "wait 0.5", "screen", "click Canvas/BeiBaoPanel/Panel/bg/UseBtn", "wait 1", "prefs", "quit");
+        string screen = HostRun.Section(output, "> screen", "> click");
+        Assert.Contains("Icon [boosters_icon_12]", screen);
+        Assert.Contains("RemarkName \"Lives pack\"", screen);
+        string prefs = HostRun.Section(output, "> prefs");
+        Assert.Contains("pref Love1=0", prefs);
+        Assert.Contains("pref DB_LoveCount=6", prefs);
+    }
+
+    [Fact]
+    public void TheFacebookJoinScreenOpensTheFacebookPage()
+    {
+        string output = Player().Run("wait 4", "call LevelSceneUI Open_FBFree", "wait 1", "screen", "call Canvas/FaceBookJoinUI Join", "wait 1", "quit");
+        Assert.Contains("  FaceBookJoinUI", HostRun.Section(output, "> screen", "> call"));
+        Assert.Contains("Application.OpenURL https://social.example/studiopage", HostRun.Section(output, "> call Canvas/FaceBookJoinUI Join"));
+    }
+}
