@@ -18,7 +18,14 @@ public class CandyObj : MonoBehaviour
         public int CandyType;
         public SkillType skillType;
         public CandyState State;
-        public bool isCanTouchMove = true, isUseSkill = true, isChangeC, isProtect, isRemoveMove, isSelect, isShake, islaying;
+        public bool isCanTouchMove = true;
+        public bool isUseSkill = true;
+        public bool isChangeC;
+        public bool isProtect;
+        public bool isRemoveMove;
+        public bool isSelect;
+        public bool isShake;
+        public bool islaying;
         public float RemoveIndex;
         public int Destroy_Drop_Time;
     }
@@ -45,29 +52,69 @@ public class CandyObj : MonoBehaviour
     public GameObject render;
     public GameObject skill_ballObj;
     public bool[] isQingpingList;
-    public bool isFSQReady, isFSQShooting, isUseQP, issuoding;
+    public bool isFSQReady;
+    public bool isFSQShooting;
+    public bool isUseQP;
+    public bool issuoding;
 
     void Awake()
     {
-        candyObjAnim = new CandyObjAnim { obj = this };
+        candyObjAnim = new CandyObjAnim();
+        candyObjAnim.obj = this;
     }
 
     public void InitCandyObj(int row, int col, string key, int iCreateSkillType = -1, string index = "0")
     {
-        candy = new Candy { Key = key, Position = new Vector2(row, col), CandyType = int.Parse(DataManager.Instance.dDataGameObj[key]["type"]) };
+        candy = new Candy();
+        candy.Key = key;
+        candy.Position = new Vector2(row, col);
+        candy.CandyType = int.Parse(DataManager.Instance.dDataGameObj[key]["type"]);
         transform.localPosition = Ulti.GetPositionByRowCol(row, col);
         GetComponent<BoxCollider2D>().size = new Vector2(DataManager.CandySzie, DataManager.CandySzie);
-        ChangeToSkill(iCreateSkillType > 0 ? (SkillType)iCreateSkillType : SkillType.NONE);
+        if (iCreateSkillType > 0)
+        {
+            ChangeToSkill((SkillType)iCreateSkillType);
+        }
+        else
+        {
+            ChangeToSkill(SkillType.NONE);
+        }
     }
 
     public void ChangeToSkill(SkillType skill, bool b1 = false, bool b2 = false, bool b3 = false)
     {
         candy.skillType = skill;
-        if (skill == SkillType.C_SKILL) candy.CandyType = 7;
+        if (skill == SkillType.C_SKILL)
+        {
+            candy.CandyType = 7;
+        }
         GameController g = GameController.Instance;
         int t = candy.CandyType - 1;
-        render.GetComponent<SpriteRenderer>().sprite = skill == SkillType.H_SKILL ? g.Skill_H[t] : skill == SkillType.V_SKILL ? g.Skill_V[t]
-            : skill == SkillType.L_SKILL ? g.Skill_L[t] : skill == SkillType.T_SKILL ? g.Skill_T[t] : skill == SkillType.C_SKILL ? g.Skil_G_7 : g.CandySprite[t];
+        SpriteRenderer sr = render.GetComponent<SpriteRenderer>();
+        if (skill == SkillType.H_SKILL)
+        {
+            sr.sprite = g.Skill_H[t];
+        }
+        else if (skill == SkillType.V_SKILL)
+        {
+            sr.sprite = g.Skill_V[t];
+        }
+        else if (skill == SkillType.L_SKILL)
+        {
+            sr.sprite = g.Skill_L[t];
+        }
+        else if (skill == SkillType.T_SKILL)
+        {
+            sr.sprite = g.Skill_T[t];
+        }
+        else if (skill == SkillType.C_SKILL)
+        {
+            sr.sprite = g.Skil_G_7;
+        }
+        else
+        {
+            sr.sprite = g.CandySprite[t];
+        }
     }
 
     public void ChangeToSkill_daoju(SkillType skill)
@@ -94,7 +141,10 @@ public class CandyObj : MonoBehaviour
             for (int i = 1; ; i++)
             {
                 CandyObj m = RemoveControlle.Controlle.Get((int)pos.x + dr * s * i, (int)pos.y + dc * s * i);
-                if (!m || m == this || type > 6 || m.candy.CandyType != type || m.candy.State != CandyState.NONE) break;
+                if (!m || m == this || type > 6 || m.candy.CandyType != type || m.candy.State != CandyState.NONE)
+                {
+                    break;
+                }
                 list.Add(m);
             }
         }
@@ -124,12 +174,22 @@ public class CandyObj : MonoBehaviour
 
     void Rest()
     {
-        if (candy.State == CandyState.MOVING) candy.State = CandyState.NONE;
+        if (candy.State == CandyState.MOVING)
+        {
+            candy.State = CandyState.NONE;
+        }
     }
 
     public void ChangeCandySwitchHigh(bool bHigh, int order = 100)
     {
-        render.GetComponent<SpriteRenderer>().sortingOrder = bHigh ? order : 2;
+        if (bHigh)
+        {
+            render.GetComponent<SpriteRenderer>().sortingOrder = order;
+        }
+        else
+        {
+            render.GetComponent<SpriteRenderer>().sortingOrder = 2;
+        }
     }
 
     public void ShowTips()
@@ -159,8 +219,12 @@ public class CandyObj : MonoBehaviour
 
     public void Destroy()
     {
-        if (candy.State == CandyState.REMOVING) return;
-        int row = (int)candy.Position.x, col = (int)candy.Position.y;
+        if (candy.State == CandyState.REMOVING)
+        {
+            return;
+        }
+        int row = (int)candy.Position.x;
+        int col = (int)candy.Position.y;
         TopObj top = TopSpawner.spawn.TopObjArray[row, col];
         if (top)
         {
@@ -176,20 +240,30 @@ public class CandyObj : MonoBehaviour
     IEnumerator IEDestroy()
     {
         yield return new WaitForSeconds(candy.RemoveIndex * 0.05f);
-        int row = (int)candy.Position.x, col = (int)candy.Position.y;
-        if (candy.skillType != SkillType.NONE && candy.isUseSkill) RemoveControlle.Controlle.UseSkill(this);
+        int row = (int)candy.Position.x;
+        int col = (int)candy.Position.y;
+        if (candy.skillType != SkillType.NONE && candy.isUseSkill)
+        {
+            RemoveControlle.Controlle.UseSkill(this);
+        }
         PassLevel.action.RemoveTarget(transform.localPosition, row, col, candy.Key, gameObject);
         BarrierObj b = GribSpawner.spawn.BarrierArray[row, col];
         if (b)
         {
             GribSpawner.spawn.BarrierArray[row, col] = null;
             GameLogic.action.removeObj(ObjType.BARRIER, b.gameObject, 0, b.barrier.Key);
-            if (GribSpawner.spawn.IceArray[row, col]) GribSpawner.spawn.IceArray[row, col].checkRemove();
+            if (GribSpawner.spawn.IceArray[row, col])
+            {
+                GribSpawner.spawn.IceArray[row, col].checkRemove();
+            }
         }
         transform.DOScale(0f, 0.2f);
         yield return new WaitForSeconds(0.2f + candy.Destroy_Drop_Time * 0.1f);
         candy.State = CandyState.REMOVEEND;
-        if (CandySpawner.spawn.CandyObjArray[row, col] == this) CandySpawner.spawn.CandyObjArray[row, col] = null;
+        if (CandySpawner.spawn.CandyObjArray[row, col] == this)
+        {
+            CandySpawner.spawn.CandyObjArray[row, col] = null;
+        }
         UnityEngine.Object.Destroy(gameObject);
     }
 }

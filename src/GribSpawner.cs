@@ -25,7 +25,8 @@ public class GribSpawner : MonoBehaviour
     public void GribInit()
     {
         LevelManager lm = Singleton<LevelManager>.Instance;
-        int height = lm.GribVisibleSize.height, width = lm.GribVisibleSize.width;
+        int height = lm.GribVisibleSize.height;
+        int width = lm.GribVisibleSize.width;
         CellObjArray = new CellObj[height, width];
         IceArray = new IceCreamObj[height, width];
         BarrierArray = new BarrierObj[height, width];

@@ -32,108 +32,267 @@ public class RemoveControlle : MonoBehaviour
     public CandyObj Get(int row, int col)
     {
         LevelManager.Size size = Singleton<LevelManager>.Instance.GribVisibleSize;
-        if (row < 0 || col < 0 || row >= size.height || col >= size.width) return null;
+        if (row < 0 || col < 0 || row >= size.height || col >= size.width)
+        {
+            return null;
+        }
         return CandySpawner.spawn.CandyObjArray[row, col];
     }
 
     public void _CheckRemove()
     {
-        if (isChange || CandySpawner.spawn.CandyObjArray == null || PassLevel.action.isRestChange) return;
+        if (isChange || CandySpawner.spawn.CandyObjArray == null || PassLevel.action.isRestChange)
+        {
+            return;
+        }
         foreach (CandyObj o in CandySpawner.spawn.CandyObjArray)
         {
-            if (!o) continue;
-            if (o.candy.State == CandyState.REMOVE) o.Destroy();
-            else if (o.candy.State == CandyState.NONE) CheckObj(o);
+            if (!o)
+            {
+                continue;
+            }
+            if (o.candy.State == CandyState.REMOVE)
+            {
+                o.Destroy();
+            }
+            else if (o.candy.State == CandyState.NONE)
+            {
+                CheckObj(o);
+            }
         }
     }
 
     public void CheckObj(CandyObj o)
     {
         int t = o.candy.CandyType;
-        if (t > 6 || o.candy.State == CandyState.REMOVING) return;
-        List<CandyObj> h = o.GetRow(o.candy.Position, t), v = o.GetCollumn(o.candy.Position, t);
-        List<CandyObj> all = new List<CandyObj> { o };
+        if (t > 6 || o.candy.State == CandyState.REMOVING)
+        {
+            return;
+        }
+        List<CandyObj> h = o.GetRow(o.candy.Position, t);
+        List<CandyObj> v = o.GetCollumn(o.candy.Position, t);
+        List<CandyObj> all = new List<CandyObj>();
+        all.Add(o);
         CandyObj at = o;
-        if (h.Count < 2) h.Clear();
-        if (v.Count < 2) v.Clear();
+        if (h.Count < 2)
+        {
+            h.Clear();
+        }
+        if (v.Count < 2)
+        {
+            v.Clear();
+        }
         // A run through the candy may cross another run at one of its members.
         foreach (CandyObj m in h)
         {
             List<CandyObj> x = m.GetCollumn(m.candy.Position, t);
-            if (v.Count == 0 && x.Count >= 2) { v = x; at = m; }
+            if (v.Count == 0 && x.Count >= 2)
+            {
+                v = x;
+                at = m;
+            }
         }
         foreach (CandyObj m in v)
         {
             List<CandyObj> x = m.GetRow(m.candy.Position, t);
-            if (h.Count == 0 && x.Count >= 2) { h = x; at = m; }
+            if (h.Count == 0 && x.Count >= 2)
+            {
+                h = x;
+                at = m;
+            }
         }
         all.AddRange(h);
         all.AddRange(v);
-        if (all.Count == 1) return;
-        float ax = at.candy.Position.x, ay = at.candy.Position.y;
-        List<CandyObj> inRow = all.FindAll(m => m.candy.Position.x == ax), inCol = all.FindAll(m => m.candy.Position.y == ay);
-        bool corner = (inRow.TrueForAll(m => m.candy.Position.y >= ay) || inRow.TrueForAll(m => m.candy.Position.y <= ay))
-            && (inCol.TrueForAll(m => m.candy.Position.x >= ax) || inCol.TrueForAll(m => m.candy.Position.x <= ax));
-        SkillType s = inRow.Count >= 5 || inCol.Count >= 5 ? SkillType.C_SKILL
-            : inRow.Count >= 3 && inCol.Count >= 3 ? (corner ? SkillType.L_SKILL : SkillType.T_SKILL)
-            : inRow.Count == 4 ? SkillType.H_SKILL : inCol.Count == 4 ? SkillType.V_SKILL : SkillType.NONE;
-        if (at.candy.skillType != SkillType.NONE) s = SkillType.NONE;
+        if (all.Count == 1)
+        {
+            return;
+        }
+        float ax = at.candy.Position.x;
+        float ay = at.candy.Position.y;
+        // The members in the row and the column of the crossing, and whether each lies on one side of it.
+        int inRow = 0;
+        int inCol = 0;
+        bool rowLeft = true;
+        bool rowRight = true;
+        bool colDown = true;
+        bool colUp = true;
+        foreach (CandyObj m in all)
+        {
+            if (m.candy.Position.x == ax)
+            {
+                inRow++;
+                if (m.candy.Position.y < ay)
+                {
+                    rowRight = false;
+                }
+                if (m.candy.Position.y > ay)
+                {
+                    rowLeft = false;
+                }
+            }
+            if (m.candy.Position.y == ay)
+            {
+                inCol++;
+                if (m.candy.Position.x < ax)
+                {
+                    colUp = false;
+                }
+                if (m.candy.Position.x > ax)
+                {
+                    colDown = false;
+                }
+            }
+        }
+        bool corner = (rowLeft || rowRight) && (colDown || colUp);
+        SkillType s = SkillType.NONE;
+        if (inRow >= 5 || inCol >= 5)
+        {
+            s = SkillType.C_SKILL;
+        }
+        else if (inRow >= 3 && inCol >= 3)
+        {
+            if (corner)
+            {
+                s = SkillType.L_SKILL;
+            }
+            else
+            {
+                s = SkillType.T_SKILL;
+            }
+        }
+        else if (inRow == 4)
+        {
+            s = SkillType.H_SKILL;
+        }
+        else if (inCol == 4)
+        {
+            s = SkillType.V_SKILL;
+        }
+        if (at.candy.skillType != SkillType.NONE)
+        {
+            s = SkillType.NONE;
+        }
         EffectSpawner.spawn.CreateScoreBubble((int)ax, (int)ay, all.Count * Singleton<CalcScore>.Instance.iCandyCombo, t);
         SoundController.Sound.playRemove(true);
         foreach (CandyObj m in all)
         {
-            if (m != at || s == SkillType.NONE) m.Destroy();
+            if (m != at || s == SkillType.NONE)
+            {
+                m.Destroy();
+            }
         }
-        if (s != SkillType.NONE) at.ChangeToSkill(s);
+        if (s != SkillType.NONE)
+        {
+            at.ChangeToSkill(s);
+        }
     }
 
     // The candies that make a run with the candy where it stands, in its row or its column.
     public List<CandyObj> RuleCheckerFour(CandyObj o)
     {
-        List<CandyObj> list = new List<CandyObj>(), h = o.GetRow(o.candy.Position, o.candy.CandyType), v = o.GetCollumn(o.candy.Position, o.candy.CandyType);
-        if (h.Count >= 2) list.AddRange(h);
-        if (v.Count >= 2) list.AddRange(v);
+        List<CandyObj> list = new List<CandyObj>();
+        List<CandyObj> h = o.GetRow(o.candy.Position, o.candy.CandyType);
+        List<CandyObj> v = o.GetCollumn(o.candy.Position, o.candy.CandyType);
+        if (h.Count >= 2)
+        {
+            list.AddRange(h);
+        }
+        if (v.Count >= 2)
+        {
+            list.AddRange(v);
+        }
         return list;
     }
 
     // Fires a special: every other candy its effect reaches is destroyed.
     public void UseSkill(CandyObj o)
     {
-        int r = (int)o.candy.Position.x, c = (int)o.candy.Position.y, t = o.candy.CandyType;
+        int r = (int)o.candy.Position.x;
+        int c = (int)o.candy.Position.y;
+        int t = o.candy.CandyType;
         SkillType s = o.candy.skillType;
-        if (t > 6) t = Random.Range(1, 7);
+        if (t > 6)
+        {
+            t = Random.Range(1, 7);
+        }
         List<CandyObj> list = new List<CandyObj>();
         foreach (CandyObj m in CandySpawner.spawn.CandyObjArray)
         {
-            if (!m || m == o) continue;
-            int dr = Mathf.Abs((int)m.candy.Position.x - r), dc = Mathf.Abs((int)m.candy.Position.y - c);
+            if (!m || m == o)
+            {
+                continue;
+            }
+            int dr = Mathf.Abs((int)m.candy.Position.x - r);
+            int dc = Mathf.Abs((int)m.candy.Position.y - c);
             bool hit;
             switch (s)
             {
-                case SkillType.H_SKILL: hit = dr == 0; break;
-                case SkillType.V_SKILL: hit = dc == 0; break;
-                case SkillType.CROSS_SKILL: hit = dr == 0 || dc == 0; break;
-                case SkillType.H3_SKILL: hit = dr <= 1; break;
-                case SkillType.V3_SKILL: hit = dc <= 1; break;
-                case SkillType.CROSS_H3_SKILL: hit = dr <= 1 || dc <= 1; break;
+                case SkillType.H_SKILL:
+                    hit = dr == 0;
+                    break;
+                case SkillType.V_SKILL:
+                    hit = dc == 0;
+                    break;
+                case SkillType.CROSS_SKILL:
+                    hit = dr == 0 || dc == 0;
+                    break;
+                case SkillType.H3_SKILL:
+                    hit = dr <= 1;
+                    break;
+                case SkillType.V3_SKILL:
+                    hit = dc <= 1;
+                    break;
+                case SkillType.CROSS_H3_SKILL:
+                    hit = dr <= 1 || dc <= 1;
+                    break;
                 case SkillType.L_SKILL:
-                case SkillType.T_SKILL: hit = dr <= 1 && dc <= 1; break;
-                case SkillType.METER_SKILL: hit = dr <= 2 && dc <= 2; break;
+                case SkillType.T_SKILL:
+                    hit = dr <= 1 && dc <= 1;
+                    break;
+                case SkillType.METER_SKILL:
+                    hit = dr <= 2 && dc <= 2;
+                    break;
                 case SkillType.C_C_SKILL:
-                case SkillType.C_5_SKILL: hit = true; break;
-                default: hit = m.candy.CandyType == t; break;
+                case SkillType.C_5_SKILL:
+                    hit = true;
+                    break;
+                default:
+                    hit = m.candy.CandyType == t;
+                    break;
             }
-            if (hit) list.Add(m);
+            if (hit)
+            {
+                list.Add(m);
+            }
         }
         // The leftover-move bomb takes five candies at random.
-        while (s == SkillType.C_5_SKILL && list.Count > 5) list.RemoveAt(Random.Range(0, list.Count));
+        while (s == SkillType.C_5_SKILL && list.Count > 5)
+        {
+            list.RemoveAt(Random.Range(0, list.Count));
+        }
         EffectSpawner.spawn.CreateScoreBubble(r, c, list.Count * Singleton<CalcScore>.Instance.iCandyBase, o.candy.CandyType);
         for (int i = 0; i < list.Count; i++)
         {
             CandyObj m = list[i];
-            if (s == SkillType.L_C_SKILL) m.ChangeToSkill(SkillType.L_SKILL);
-            if (s == SkillType.T_C_SKILL) m.ChangeToSkill(SkillType.T_SKILL);
-            if (s == SkillType.RANDOM_C_H_V_SKILL) m.ChangeToSkill(Random.Range(0, 2) == 0 ? SkillType.H_SKILL : SkillType.V_SKILL);
+            if (s == SkillType.L_C_SKILL)
+            {
+                m.ChangeToSkill(SkillType.L_SKILL);
+            }
+            if (s == SkillType.T_C_SKILL)
+            {
+                m.ChangeToSkill(SkillType.T_SKILL);
+            }
+            if (s == SkillType.RANDOM_C_H_V_SKILL)
+            {
+                if (Random.Range(0, 2) == 0)
+                {
+                    m.ChangeToSkill(SkillType.H_SKILL);
+                }
+                else
+                {
+                    m.ChangeToSkill(SkillType.V_SKILL);
+                }
+            }
             m.candy.RemoveIndex = i;
             m.Destroy();
         }
@@ -148,16 +307,24 @@ public class RemoveControlle : MonoBehaviour
     string MoveKey(int row, int col)
     {
         string key = CandySpawner.spawn.GetMapKey(row, col);
-        if (!DataManager.Instance.dDataGameObj.ContainsKey(key) || DataManager.Instance.dDataGameObj[key]["move"] != "Y" || isLockMove(row, col)) return null;
+        if (!DataManager.Instance.dDataGameObj.ContainsKey(key) || DataManager.Instance.dDataGameObj[key]["move"] != "Y" || isLockMove(row, col))
+        {
+            return null;
+        }
         int t = int.Parse(DataManager.Instance.dDataGameObj[key]["type"]);
-        return t > 0 && t <= 6 ? key : null;
+        if (t > 0 && t <= 6)
+        {
+            return key;
+        }
+        return null;
     }
 
     // A swap that makes a run: the moved cell and the run, each with the direction of the swap; null if none.
     public Dictionary<Vector2, OrientationType> CheckStalemate(bool bTip = false)
     {
         LevelManager.Size size = Singleton<LevelManager>.Instance.GribVisibleSize;
-        int[] dr = { 1, -1, 0, 0 }, dc = { 0, 0, -1, 1 };
+        int[] dr = { 1, -1, 0, 0 };
+        int[] dc = { 0, 0, -1, 1 };
         for (int r = 0; r < size.height; r++)
         {
             for (int c = 0; c < size.width; c++)
@@ -165,23 +332,48 @@ public class RemoveControlle : MonoBehaviour
                 string k = MoveKey(r, c);
                 for (int d = 0; k != null && d < 4; d++)
                 {
-                    int r2 = r + dr[d], c2 = c + dc[d];
+                    int r2 = r + dr[d];
+                    int c2 = c + dc[d];
                     string k2 = MoveKey(r2, c2);
-                    if (k2 == null || k2 == k) continue;
+                    if (k2 == null || k2 == k)
+                    {
+                        continue;
+                    }
                     Dictionary<Vector2, OrientationType> found = new Dictionary<Vector2, OrientationType>();
                     for (int axis = 0; axis < 2; axis++)
                     {
                         List<Vector2> run = new List<Vector2>();
                         for (int s = -1; s <= 1; s += 2)
                         {
-                            for (int x = r2 + s * axis, y = c2 + s * (1 - axis); !(x == r && y == c) && MoveKey(x, y) == k; x += s * axis, y += s * (1 - axis))
+                            int x = r2 + s * axis;
+                            int y = c2 + s * (1 - axis);
+                            while (!(x == r && y == c) && MoveKey(x, y) == k)
+                            {
                                 run.Add(new Vector2(x, y));
+                                x += s * axis;
+                                y += s * (1 - axis);
+                            }
                         }
-                        if (run.Count >= 2) foreach (Vector2 p in run) found[p] = (OrientationType)d;
+                        if (run.Count >= 2)
+                        {
+                            foreach (Vector2 p in run)
+                            {
+                                found[p] = (OrientationType)d;
+                            }
+                        }
                     }
-                    if (found.Count == 0) continue;
+                    if (found.Count == 0)
+                    {
+                        continue;
+                    }
                     found[new Vector2(r, c)] = (OrientationType)d;
-                    if (bTip) foreach (Vector2 p in found.Keys) CandySpawner.spawn.CandyObjArray[(int)p.x, (int)p.y].ShowTips();
+                    if (bTip)
+                    {
+                        foreach (Vector2 p in found.Keys)
+                        {
+                            CandySpawner.spawn.CandyObjArray[(int)p.x, (int)p.y].ShowTips();
+                        }
+                    }
                     return found;
                 }
             }
@@ -197,8 +389,14 @@ public class RemoveControlle : MonoBehaviour
     // Once the board rests: shows the hint (not after buying moves), or reshuffles when no swap is left.
     IEnumerator IECheckStalemate(bool bBuy)
     {
-        while (!PassLevel.action.isCanUseSkill(true) || PassLevel.action.isRestChange) yield return new WaitForSeconds(0.1f);
-        if (!PassLevel.isWinFlag && CheckStalemate(!bBuy) == null) PassLevel.action.StartCheckStalemate(true);
+        while (!PassLevel.action.isCanUseSkill(true) || PassLevel.action.isRestChange)
+        {
+            yield return new WaitForSeconds(0.1f);
+        }
+        if (!PassLevel.isWinFlag && CheckStalemate(!bBuy) == null)
+        {
+            PassLevel.action.StartCheckStalemate(true);
+        }
     }
 
     // A ready-made run on the board.
@@ -206,7 +404,10 @@ public class RemoveControlle : MonoBehaviour
     {
         foreach (CandyObj o in CandySpawner.spawn.CandyObjArray)
         {
-            if (o && (o.GetRow(o.candy.Position, o.candy.CandyType).Count >= 2 || o.GetCollumn(o.candy.Position, o.candy.CandyType).Count >= 2)) return true;
+            if (o && (o.GetRow(o.candy.Position, o.candy.CandyType).Count >= 2 || o.GetCollumn(o.candy.Position, o.candy.CandyType).Count >= 2))
+            {
+                return true;
+            }
         }
         return false;
     }
@@ -217,10 +418,22 @@ public class RemoveControlle : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         foreach (Bubble b in PassLevel.action.AllTargetBubbles)
         {
-            if (b.key != "DG") continue;
+            if (b.key != "DG")
+            {
+                continue;
+            }
             int n = addDangao;
-            foreach (CandyObj o in CandySpawner.spawn.CandyObjArray) if (o && o.candy.Key == "DG") n++;
-            if (n < b.value) addDangao++;
+            foreach (CandyObj o in CandySpawner.spawn.CandyObjArray)
+            {
+                if (o && o.candy.Key == "DG")
+                {
+                    n++;
+                }
+            }
+            if (n < b.value)
+            {
+                addDangao++;
+            }
         }
     }
 }
