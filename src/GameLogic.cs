@@ -35,9 +35,16 @@ public class GameLogic : MonoBehaviour
         }
         GribSpawner.spawn.GribInit();
         TopSpawner.spawn.TopInit();
-        // CandyInit answers true when the deal failed or left no move; it is dealt again.
+        // CandyInit answers true when the deal failed or left no move; it is dealt again, up to 1000 times.
+        int tries = 0;
         while (CandySpawner.spawn.CandyInit())
         {
+            tries++;
+            if (tries > 1000)
+            {
+                Debug.LogError("deal Candy Error 1000+");
+                yield break;
+            }
         }
         PassLevel.isLevelStart = true;
     }
@@ -68,7 +75,7 @@ public class GameLogic : MonoBehaviour
 
     bool CanMove(CandyObj candy)
     {
-        return candy.candy.isCanTouchMove && candy.candy.State == CandyState.NONE && DataManager.Instance.dDataGameObj[candy.candy.Key]["move"] == "Y"
+        return candy && candy.candy.isCanTouchMove && candy.candy.State == CandyState.NONE && DataManager.Instance.dDataGameObj[candy.candy.Key]["move"] == "Y"
             && !RemoveControlle.Controlle.isLockMove((int)candy.candy.Position.x, (int)candy.candy.Position.y);
     }
 

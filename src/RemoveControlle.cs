@@ -105,6 +105,11 @@ public class RemoveControlle : MonoBehaviour
         all.AddRange(v);
         if (all.Count == 1)
         {
+            // A swap that makes no run may make a square: its block is removed.
+            if (isChange)
+            {
+                CheckSquare(o);
+            }
             return;
         }
         float ax = at.candy.Position.x;
@@ -187,21 +192,55 @@ public class RemoveControlle : MonoBehaviour
         }
     }
 
-    // The candies that make a run with the candy where it stands, in its row or its column.
+    void CheckSquare(CandyObj o)
+    {
+        List<CandyObj> block = RuleCheckerFour(o);
+        if (block.Count == 0)
+        {
+            return;
+        }
+        block.Add(o);
+        EffectSpawner.spawn.CreateScoreBubble((int)o.candy.Position.x, (int)o.candy.Position.y, block.Count * Singleton<CalcScore>.Instance.iCandyCombo, o.candy.CandyType);
+        SoundController.Sound.playRemove(true);
+        foreach (CandyObj m in block)
+        {
+            m.Destroy();
+        }
+    }
+
+    // The other three candies of a 2x2 square of the candy's type that the candy stands in; empty if none.
     public List<CandyObj> RuleCheckerFour(CandyObj o)
     {
         List<CandyObj> list = new List<CandyObj>();
-        List<CandyObj> h = o.GetRow(o.candy.Position, o.candy.CandyType);
-        List<CandyObj> v = o.GetCollumn(o.candy.Position, o.candy.CandyType);
-        if (h.Count >= 2)
+        int row = (int)o.candy.Position.x;
+        int col = (int)o.candy.Position.y;
+        int t = o.candy.CandyType;
+        if (t > 6)
         {
-            list.AddRange(h);
+            return list;
         }
-        if (v.Count >= 2)
+        for (int dr = -1; dr <= 1; dr += 2)
         {
-            list.AddRange(v);
+            for (int dc = -1; dc <= 1; dc += 2)
+            {
+                CandyObj a = Get(row + dr, col);
+                CandyObj b = Get(row, col + dc);
+                CandyObj c = Get(row + dr, col + dc);
+                if (SquarePart(a, t) && SquarePart(b, t) && SquarePart(c, t))
+                {
+                    list.Add(a);
+                    list.Add(b);
+                    list.Add(c);
+                    return list;
+                }
+            }
         }
         return list;
+    }
+
+    bool SquarePart(CandyObj m, int type)
+    {
+        return m && m.candy.CandyType == type && m.candy.State == CandyState.NONE;
     }
 
     // Fires a special: every other candy its effect reaches is destroyed.
