@@ -73,9 +73,10 @@ public class GameLogic : MonoBehaviour
         }
     }
 
+    // A collider that holds no dealt candy (the panda icon) is never moved.
     bool CanMove(CandyObj candy)
     {
-        return candy && candy.candy.isCanTouchMove && candy.candy.State == CandyState.NONE && DataManager.Instance.dDataGameObj[candy.candy.Key]["move"] == "Y"
+        return candy && candy.candy.Key != null && candy.candy.isCanTouchMove && candy.candy.State == CandyState.NONE && DataManager.Instance.dDataGameObj[candy.candy.Key]["move"] == "Y"
             && !RemoveControlle.Controlle.isLockMove((int)candy.candy.Position.x, (int)candy.candy.Position.y);
     }
 
