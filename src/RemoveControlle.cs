@@ -2,7 +2,8 @@
  * Finds and removes matches. _CheckRemove (every frame, and from the settle loops of other classes)
  * destroys candies marked REMOVE and checks every resting candy with CheckObj: a run of 3+ of one
  * type in a row or column is removed, and a longer run or a crossing of two runs leaves a special
- * in its place (4: H/V, 5: colour bomb, crossing: L at a corner, T otherwise).
+ * in its place (4: H/V, 5: colour bomb, crossing: L at a corner, T otherwise). A swap that makes no
+ * run but a 2x2 square of one type (RuleCheckerFour) removes the square.
  * UseSkill fires a special's effect; CheckStalemate looks for a swap that makes a run.
  */
 using System.Collections;
