@@ -9,7 +9,7 @@ public class LevelEditorTests
     {
         var host = new HostRun();
         string output = host.Run("wait 4", "call Canvas/GamePanelUI PlayLevelEditor", "wait 1",
-            "type LevelEditor/level 2", "call LevelEditor selectLoadLevel", "wait 1",
+            "type LevelEditor/level 3", "call LevelEditor selectLoadLevel", "wait 1",
             // a plain candy painted on the candy layer, which is then deleted
             "call LevelEditor/dropdown set_value 4", "call LevelEditor/objPar/mGameObj(Clone)[3] SelectObj", "tap 2.28 2.28",
             "call LevelEditor/dropdown2 set_value 4", "call LevelEditor deleteLevelData",
@@ -21,14 +21,14 @@ public class LevelEditorTests
             "call LevelEditor/dingdanTr/levelTypePrefab(Clone) Select", "wait 0.1",
             "call EditorLevelType/LevelSelect/mGameObj(Clone)[2] select",
             "type LevelEditor/dingdanTr/levelTypePrefab(Clone)/numField 10",
-            "type LevelEditor/level 2_1", "call LevelEditor SaveLevel", "type LevelEditor/level 2", "call LevelEditor SaveLevel",
+            "type LevelEditor/level 3_1", "call LevelEditor SaveLevel", "type LevelEditor/level 3", "call LevelEditor SaveLevel",
             "call LevelEditor PlayLevel", "wait 3", "screen", "quit");
-        string saved = File.ReadAllText(Path.Combine(host.Folder, "Data/Resources/Data/level/lv2_1.txt"));
+        string saved = File.ReadAllText(Path.Combine(host.Folder, "Data/Resources/Data/level/lv3_1.txt"));
         Assert.Contains("\"imove\":33", saved);
         Assert.Contains("[\"@#@#0#@#\",\"A#1#0#@#\",\"@#@#0#@#\"", saved);
         Assert.Contains("[\"N#0#\",\"N#0#\",\"CO1#0#\",\"N#0#\"", saved);
         Assert.DoesNotContain("C#@#0#@#", saved);
-        Assert.True(File.Exists(Path.Combine(host.Folder, "Data/Resources/Data/level/lv2.txt")));
+        Assert.True(File.Exists(Path.Combine(host.Folder, "Data/Resources/Data/level/lv3.txt")));
         string game = HostRun.Section(output, "> screen");
         Assert.Contains("scene GameScene", game);
         Assert.Contains("imovetext \"33\"", game);
