@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 
 // Starts the built host as its own process with a command script and a PlayerPrefs file in a fresh folder,
 // and returns what it printed.
@@ -24,26 +25,27 @@ public class HostRun
         return host;
     }
 
+    // Sets an integer PlayerPrefs key before the next run, as the game's own progress would have (e.g. gold).
+    public HostRun Pref(string key, int value)
+    {
+        File.AppendAllText(Path.Combine(Folder, "prefs.txt"), "i\t" + key + "\t" + value + "\n");
+        return this;
+    }
+
+    // A player who tries every swap of the board's neighbours once, row by row and column by column (cell (r, c) at
+    // world point (c * 0.76, r * 0.76), up to 9 x 9); swaps that make no run go back and cost no move.
+    public static readonly string[] Sweep = Enumerable.Range(0, 2 * 9 * 8).SelectMany(i =>
+    {
+        int line = i % 72 / 8, step = i % 8;
+        int[] cells = i < 72 ? new[] { step, line, step + 1, line } : new[] { line, step, line, step + 1 };
+        return new[] { "drag " + string.Join(" ", cells.Select(n => (n * 0.76).ToString(System.Globalization.CultureInfo.InvariantCulture))), "wait 0.6" };
+    }).ToArray();
+
     public string Run(params string[] commands)
     {
         string script = Path.Combine(Folder, "script.txt");
         File.WriteAllLines(script, commands);
-        var info = new ProcessStartInfo("dotnet")
-        {
-            WorkingDirectory = Folder,
-            RedirectStandardOutput = true,
-            RedirectStandardError = true,
-        };
-        info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Host.dll"));
-        info.ArgumentList.Add("--prefs");
-        info.ArgumentList.Add(Path.Combine(Folder, "prefs.txt"));
-        info.ArgumentList.Add("--script");
-        info.ArgumentList.Add(script);
-        foreach (string option in options)
-        {
-            info.ArgumentList.Add(option);
-        }
-        using (Process process = Process.Start(info))
+        using (Process process = Process.Start(StartInfo(true)))
         {
             process.ErrorDataReceived += (sender, e) => { };
             process.BeginErrorReadLine();
@@ -51,6 +53,77 @@ public class HostRun
             process.WaitForExit();
             return output;
         }
+    }
+
+    // The host reading its commands as they are sent, so a test can look at the screen before its next move.
+    public Session Start()
+    {
+        return new Session(Process.Start(StartInfo(false)));
+    }
+
+    public sealed class Session : IDisposable
+    {
+        readonly Process process;
+
+        public Session(Process process)
+        {
+            this.process = process;
+            process.ErrorDataReceived += (sender, e) => { };
+            process.BeginErrorReadLine();
+        }
+
+        // Sends the commands and returns what the host printed for them.
+        public string Send(params string[] commands)
+        {
+            foreach (string command in commands) process.StandardInput.WriteLine(command);
+            process.StandardInput.WriteLine("wait 0");
+            var output = new System.Text.StringBuilder();
+            string line;
+            while ((line = process.StandardOutput.ReadLine()) != null && line != "> wait 0") output.AppendLine(line);
+            return output.ToString();
+        }
+
+        // Plays the board by sweeps (up to three) until the object at path is active; false if it never was.
+        public bool SweepUntil(string path)
+        {
+            for (int i = 0; i < 3 * Sweep.Length; i += 2)
+            {
+                if (Send(Sweep[i % Sweep.Length], Sweep[i % Sweep.Length + 1], "call " + path + " Active").Contains("host: no method")) return true;
+            }
+            return false;
+        }
+
+        public void Dispose()
+        {
+            process.StandardInput.Close();
+            process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+            process.Dispose();
+        }
+    }
+
+    ProcessStartInfo StartInfo(bool script)
+    {
+        var info = new ProcessStartInfo("dotnet")
+        {
+            WorkingDirectory = Folder,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true,
+            RedirectStandardInput = !script,
+        };
+        info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Host.dll"));
+        info.ArgumentList.Add("--prefs");
+        info.ArgumentList.Add(Path.Combine(Folder, "prefs.txt"));
+        if (script)
+        {
+            info.ArgumentList.Add("--script");
+            info.ArgumentList.Add(Path.Combine(Folder, "script.txt"));
+        }
+        foreach (string option in options)
+        {
+            info.ArgumentList.Add(option);
+        }
+        return info;
     }
 
     // What the host printed from the command line `from` (e.g. "> screen", the first after `after` if given)
