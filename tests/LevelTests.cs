@@ -50,4 +50,99 @@ public class LevelTests
         Assert.Equal("0", Moves(after));
         Assert.Contains("pref db_gold=49", output);
     }
+
+    // The first level played by sweeps to a win (the sweeps reach its goal in its moves with this seed), then the
+    // win screen's exit back to the map.
+    [Fact]
+    public void AWonLevelIsSavedWithItsStarsAndGoldAndTheMapOpensTheNext()
+    {
+        using (HostRun.Session session = new HostRun("--seed", "1").Start())
+        {
+            session.Send("wait 4");
+            Assert.True(session.SweepUntil("Canvas/TipWinPanel"));
+            string won = session.Send("wait 10", "screen", "prefs");
+            string map = session.Send("call PassLevel OnWinUIClose", "wait 5", "screen");
+            string stars = Regex.Match(won, "pref DB_LevelStar_1=(\\d)").Groups[1].Value;
+            string gold = Regex.Match(won, "pref db_gold=(\\d+)").Groups[1].Value;
+            Assert.Contains("pref DB_iNowPassLevelID=1", won);
+            Assert.Contains("pref DB_LevelScore_1=" + Regex.Match(won, "  ScoreText \"(\\d+)\"").Groups[1].Value, won);
+            Assert.NotEqual("", stars);
+            Assert.Contains("pref DB_AllLevelStar=" + stars, won);
+            Assert.Contains("  GbNumberText \"+" + gold + "\"", won);
+
+            Assert.Contains("scene LevelScene", map);
+            Assert.Matches("      2 \\[MapBtnType10\\]", map);
+            Assert.Matches("      3 \\[MapBtnType20\\]", map);
+            Assert.Contains("  GoldGameParent \"" + gold + "\"", map);
+            Assert.Contains("  BangStar \"" + stars + "\"", map);
+            Assert.Contains("Level_Interface_LevelS \"Level 2\"", map);
+        }
+    }
+
+    [Fact]
+    public void TheFirstLevelLoadsItsGoalMovesAndABoardOfCandies()
+    {
+        string screen = HostRun.Section(new HostRun().Run("wait 4", "screen", "quit"), "> screen");
+        string goal = Regex.Match(screen, "ReadyGoPanel\\s+TextRemark \"[^\"]*?(\\d+) moves").Groups[1].Value;
+        Assert.NotEqual("", goal);
+        Assert.Equal(goal, Moves(screen));
+        Assert.Contains("lvtext \"Level 1\"", screen);
+        Assert.Matches("TargetNumObj\\(Clone\\) \"\\d+\" \\[CandySprite", screen);
+        Assert.True(Count(screen, "render [CandySprite") >= 9);
+    }
+
+    [Fact]
+    public void AnIdleBoardShowsAHint()
+    {
+        string output = new HostRun().Run("wait 4", "screen", "wait 8", "screen", "quit");
+        Assert.Equal(0, Count(HostRun.Section(output, "> screen", "> wait 8"), "      Tip\n"));
+        Assert.True(Count(HostRun.Section(output, "> screen", null, "> wait 8"), "      Tip\n") >= 3);
+    }
+
+    // A booster is open once level 7 is passed.
+    [Fact]
+    public void AStartBoosterSelectedOnTheStartPanelIsSpentForFiveMoreMoves()
+    {
+        HostRun host = HostRun.Returning().Pref("DB_iNowPassLevelID", 7);
+        string output = host.Run("wait 4", Level1, "wait 1", "call Canvas/PlayPanel/SkillFather/S_SkillPlayButton1 ClickSelect", "wait 0.5",
+            "screen", Start, "wait 8", "screen", "prefs", "quit");
+        string panel = HostRun.Section(output, "> screen", "> click");
+        string goal = Regex.Match(panel, "TextRemark \"[^\"]*?(\\d+) moves").Groups[1].Value;
+        Assert.Matches("S_SkillPlayButton1\\n(        .*\\n)*?        SelectImg", panel);
+        Assert.Equal((int.Parse(goal) + 5).ToString(), Moves(HostRun.Section(output, "> screen", null, "> click")));
+        Assert.Contains("pref skill_play1=0", output);
+        Assert.Contains("pref skill_play2=1", output);
+    }
+
+    // A loss of level 1 leaves FB_isreplay and FB_LevelLose1; the retry gets five more moves and a free colour bomb.
+    [Fact]
+    public void ARetryAfterALossGetsMoreMovesAndAColourBomb()
+    {
+        HostRun host = HostRun.Returning().Pref("FB_isreplay", 1).Pref("FB_LevelLose1", 1);
+        string output = host.Run("wait 4", Level1, "wait 1", "screen", Start, "wait 8", "screen", "prefs", "quit");
+        string goal = Regex.Match(HostRun.Section(output, "> screen", "> click"), "TextRemark \"[^\"]*?(\\d+) moves").Groups[1].Value;
+        string game = HostRun.Section(output, "> screen", "> prefs", "> click");
+        Assert.Equal((int.Parse(goal) + 5).ToString(), Moves(game));
+        Assert.Contains("render [Skil_G_7]", game);
+        Assert.Contains("pref skill_play3=1", output);
+    }
+
+    [Fact]
+    public void PauseResumesResetsToTheStartPanelAndQuitsToTheMap()
+    {
+        string output = HostRun.Returning().Run("wait 4", Level1, "wait 1", Start, "wait 5", "key F", "wait 1", "screen",
+            "click Canvas/PausePanel/Resume", "wait 1", "screen",
+            "key F", "wait 1", "click Canvas/PausePanel/Reset", "wait 5", "screen",
+            Start, "wait 5", "key F", "wait 1", "click Canvas/PausePanel/Quit", "wait 5", "screen", "quit");
+        Assert.Contains("  PausePanel", HostRun.Section(output, "> screen", "> click"));
+        string resumed = HostRun.Section(output, "> screen", "> key", "> click Canvas/PausePanel/Resume");
+        Assert.Contains("scene GameScene", resumed);
+        Assert.DoesNotContain("PausePanel", resumed);
+        string reset = HostRun.Section(output, "> screen", "> click", "> click Canvas/PausePanel/Reset");
+        Assert.Contains("scene LevelScene", reset);
+        Assert.Contains("Level_Interface_LevelS \"Level 1\"", reset);
+        string quit = HostRun.Section(output, "> screen", null, "> click Canvas/PausePanel/Quit");
+        Assert.Contains("scene LevelScene", quit);
+        Assert.DoesNotContain("PlayPanel", quit);
+    }
 }
