@@ -15,5 +15,6 @@ public class SceneChangeTests
         Assert.Contains("scene GameScene", game);
         Assert.DoesNotContain("  Loading_img", game);
         Assert.DoesNotContain("<MusicClips1>", game);
+        Assert.Matches("MusicController\\n  audiosource <[^,>]+>", game);
     }
 }
