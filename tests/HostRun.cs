@@ -25,10 +25,10 @@ public class HostRun
         return host;
     }
 
-    // Sets an integer PlayerPrefs key before the next run, as the game's own progress would have (e.g. gold).
-    public HostRun Pref(string key, int value)
+    // Sets a PlayerPrefs key (an int or a string) before the next run, as the game's own progress would have (e.g. gold).
+    public HostRun Pref(string key, object value)
     {
-        File.AppendAllText(Path.Combine(Folder, "prefs.txt"), "i\t" + key + "\t" + value + "\n");
+        File.AppendAllText(Path.Combine(Folder, "prefs.txt"), (value is int ? "i\t" : "s\t") + key + "\t" + value + "\n");
         return this;
     }
 
