@@ -48,7 +48,7 @@ public class ServiceTests
     public void OnADesktopNothingIsHandedToTheAndroidActivity()
     {
         string output = HostRun.Returning().Run("wait 4", "call MapController/MapScrollView/MapBtnParObj(Clone)/1 SelectLevel", "wait 1",
-            "click Canvas/PlayPanel/bg/StartButton", "wait 5", "key Escape", "wait 1", "screen", "quit");
+            "click Canvas/PlayPanel/bg/StartButton", "wait 5", "key F", "wait 1", "screen", "quit");
         Assert.Contains("  PausePanel", output);
         Assert.DoesNotContain("AndroidJava", output);
     }
