@@ -1,7 +1,8 @@
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// J8, J9, J11, J12, J15, J16, J18, J20, J6, J44: playing a level as a player does, through the host.
+// J6, J8, J9, J11, J12, J15, J16, J18, J20, J44: playing a level as a player does, through the host.
 public class LevelTests
 {
     const string Level1 = "call MapController/MapScrollView/MapBtnParObj(Clone)/1 SelectLevel";
@@ -144,5 +145,26 @@ public class LevelTests
         string quit = HostRun.Section(output, "> screen", null, "> click Canvas/PausePanel/Quit");
         Assert.Contains("scene LevelScene", quit);
         Assert.DoesNotContain("PlayPanel", quit);
+    }
+
+    static string Candies(string screen)
+    {
+        return string.Join(",", Regex.Matches(screen, "render \\[(CandySprite\\d|Skil\\w+)\\]").Select(m => m.Groups[1].Value).OrderBy(x => x));
+    }
+
+    // Debug1 (a debug button of the level screen) lets any swap through without a run: no move is spent, nothing
+    // clears; pressed again, the same swaps are played by the rules.
+    [Fact]
+    public void Debug1SwapsFreelyUntilPressedAgain()
+    {
+        using (HostRun.Session session = new HostRun("--seed", "1").Start())
+        {
+            string before = session.Send("wait 4", "screen");
+            string free = session.Send(new[] { "call Canvas/GamePanelUI Debug1" }.Concat(HostRun.Sweep.Take(32)).Concat(new[] { "wait 2", "screen" }).ToArray());
+            string played = session.Send(new[] { "call Canvas/GamePanelUI Debug1" }.Concat(HostRun.Sweep.Take(32)).Concat(new[] { "wait 2", "screen" }).ToArray());
+            Assert.Equal(Moves(before), Moves(free));
+            Assert.Equal(Candies(before), Candies(free));
+            Assert.True(int.Parse(Moves(played)) < int.Parse(Moves(free)));
+        }
     }
 }
