@@ -5,9 +5,8 @@ using Xunit;
 // J6, J8, J9, J11, J12, J15, J16, J18, J20, J44: playing a level as a player does, through the host.
 public class LevelTests
 {
-    const string Level1 = "call MapController/MapScrollView/MapBtnParObj(Clone)/1 SelectLevel";
-    const string Level3 = "call MapController/MapScrollView/MapBtnParObj(Clone)/3 SelectLevel";
-    const string Start = "click Canvas/PlayPanel/bg/StartButton";
+    static readonly string Level1 = HostRun.SelectLevel(1), Level3 = HostRun.SelectLevel(3);
+    const string Start = HostRun.StartLevel;
 
     static string Moves(string screen)
     {

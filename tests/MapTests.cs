@@ -23,17 +23,17 @@ public class MapTests
     [Fact]
     public void ALockedLevelDoesNotOpenAndAnOpenOneShowsItsStartPanel()
     {
-        string output = HostRun.Returning().Run("wait 4", "call MapController/MapScrollView/MapBtnParObj(Clone)/3 SelectLevel", "wait 1", "screen",
-            "call MapController/MapScrollView/MapBtnParObj(Clone)/1 SelectLevel", "wait 1", "screen", "quit");
+        string output = HostRun.Returning().Run("wait 4", HostRun.SelectLevel(3), "wait 1", "screen",
+            HostRun.SelectLevel(1), "wait 1", "screen", "quit");
         Assert.DoesNotContain("PlayPanel", HostRun.Section(output, "> screen", "> call"));
-        Assert.Contains("Level_Interface_LevelS \"Level 1\"", HostRun.Section(output, "> screen", null, "> call MapController/MapScrollView/MapBtnParObj(Clone)/1"));
+        Assert.Contains("Level_Interface_LevelS \"Level 1\"", HostRun.Section(output, "> screen", null, "> " + HostRun.SelectLevel(1)));
     }
 
     // The start booster 1 tile of level 1's start panel (open once level 7 is passed) with none left opens the booster shop.
     static string BuyStartBooster(int gold)
     {
         HostRun host = HostRun.Returning().Pref("DB_iNowPassLevelID", 7).Pref("skill_play1", 0).Pref("db_gold", gold);
-        return host.Run("wait 4", "call MapController/MapScrollView/MapBtnParObj(Clone)/1 SelectLevel", "wait 1",
+        return host.Run("wait 4", HostRun.SelectLevel(1), "wait 1",
             "call Canvas/PlayPanel/SkillFather/S_SkillPlayButton1 ClickSelect", "wait 1", "screen", "click Canvas/BuySkillPanel/bg/BuyButton", "wait 1", "screen", "prefs", "quit");
     }
 

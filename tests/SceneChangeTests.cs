@@ -6,8 +6,8 @@ public class SceneChangeTests
     [Fact]
     public void StartingALevelGoesThroughTheLoadingSceneIntoTheGame()
     {
-        string output = HostRun.Returning().Run("wait 4", "call MapController/MapScrollView/MapBtnParObj(Clone)/1 SelectLevel", "wait 1",
-            "click Canvas/PlayPanel/bg/StartButton", "wait 0.03", "screen", "wait 5", "screen", "quit");
+        string output = HostRun.Returning().Run("wait 4", HostRun.SelectLevel(1), "wait 1",
+            HostRun.StartLevel, "wait 0.03", "screen", "wait 5", "screen", "quit");
         string loading = HostRun.Section(output, "> wait 0.03", "> wait 5");
         string game = HostRun.Section(output, "> wait 5");
         Assert.Contains("scene LoadingScene", loading);

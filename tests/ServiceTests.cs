@@ -7,7 +7,7 @@ public class ServiceTests
 {
     // A level started, paused and resumed on an Android device.
     static readonly Lazy<string> AndroidLevel = new Lazy<string>(() => HostRun.Returning("--android").Run("wait 4",
-        "call MapController/MapScrollView/MapBtnParObj(Clone)/1 SelectLevel", "wait 1", "click Canvas/PlayPanel/bg/StartButton", "wait 5",
+        HostRun.SelectLevel(1), "wait 1", HostRun.StartLevel, "wait 5",
         "key Escape", "wait 1", "click Canvas/PausePanel/Resume", "wait 1", "quit"));
 
     static int IndexOf(string output, string call, int from = 0)
@@ -47,8 +47,8 @@ public class ServiceTests
     [Fact]
     public void OnADesktopNothingIsHandedToTheAndroidActivity()
     {
-        string output = HostRun.Returning().Run("wait 4", "call MapController/MapScrollView/MapBtnParObj(Clone)/1 SelectLevel", "wait 1",
-            "click Canvas/PlayPanel/bg/StartButton", "wait 5", "key F", "wait 1", "screen", "quit");
+        string output = HostRun.Returning().Run("wait 4", HostRun.SelectLevel(1), "wait 1",
+            HostRun.StartLevel, "wait 5", "key F", "wait 1", "screen", "quit");
         Assert.Contains("  PausePanel", output);
         Assert.DoesNotContain("AndroidJava", output);
     }
