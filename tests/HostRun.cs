@@ -32,8 +32,6 @@ public class HostRun
         return this;
     }
 
-    // A player who tries every swap of the board's neighbours once, row by row and column by column (cell (r, c) at
-    // world point (c * 0.76, r * 0.76), up to 9 x 9); swaps that make no run go back and cost no move.
     // The tap on a map button (wired to MapBtn.SelectLevel by the missing prefab), and on the start panel's Start.
     public static string SelectLevel(int level)
     {
@@ -42,6 +40,8 @@ public class HostRun
 
     public const string StartLevel = "click Canvas/PlayPanel/bg/StartButton";
 
+    // A player who tries every swap of the board's neighbours once, row by row and column by column (cell (r, c) at
+    // world point (c * 0.76, r * 0.76), up to 9 x 9); swaps that make no run go back and cost no move.
     public static readonly string[] Sweep = Enumerable.Range(0, 2 * 9 * 8).SelectMany(i =>
     {
         int line = i % 72 / 8, step = i % 8;
