@@ -9,14 +9,13 @@ public class BarrierObj : MonoBehaviour
     public class Barrier
     {
         public string Key;
-        public Vector2 Position;
     }
 
     public Barrier barrier;
 
     public void InitBarrier(int row, int col, string key)
     {
-        barrier = new Barrier { Key = key, Position = new Vector2(row, col) };
+        barrier = new Barrier { Key = key };
         transform.localPosition = Ulti.GetPositionByRowCol(row, col);
         GetComponent<SpriteRenderer>().sprite = GameController.Instance.BarrierSprite[int.Parse(DataManager.Instance.dDataGameBarrier[key]["type"]) - 1];
     }

@@ -5,10 +5,6 @@ using UnityEngine;
 // panel covers or uncovers it, and OnExitBase when it is closed; OnExitBase1 takes it off the UI stack.
 public class BasePanel : MonoBehaviour
 {
-    public BasePanel()
-    {
-    }
-
     public virtual UIType GetUIType()
     {
         return UIType.normalUI;

@@ -3,11 +3,8 @@ using UnityEngine;
 // Redeems the code typed in the input field: on Android (Google build) the native side checks it (CheckCdKey).
 public class CdKeyPanel : CdKeyPanelBase
 {
-    public static CdKeyPanel panel;
-
     public override void InitUI()
     {
-        panel = this;
     }
 
     public override void OnCdKeyButton()

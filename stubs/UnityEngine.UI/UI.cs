@@ -41,27 +41,11 @@ namespace UnityEngine.UI
         public bool interactable = true;
     }
 
-    public class Button : Selectable, IPointerClickHandler
-    {
-        public class ButtonClickedEvent : UnityEvent { }
-        public ButtonClickedEvent onClick = new ButtonClickedEvent();
-
-        public virtual void OnPointerClick(PointerEventData eventData)
-        {
-            if (IsActive() && interactable) onClick.Invoke();
-        }
-    }
+    public class Button : Selectable { }
 
     public class Toggle : Selectable, IPointerClickHandler
     {
-        public class ToggleEvent : UnityEvent<bool> { }
-        public ToggleEvent onValueChanged = new ToggleEvent();
-        bool m_IsOn;
-        public bool isOn
-        {
-            get { return m_IsOn; }
-            set { if (m_IsOn == value) return; m_IsOn = value; onValueChanged.Invoke(value); }
-        }
+        public bool isOn;
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {
@@ -73,8 +57,6 @@ namespace UnityEngine.UI
 
     public class Scrollbar : Selectable
     {
-        public class ScrollEvent : UnityEvent<float> { }
-        public ScrollEvent onValueChanged = new ScrollEvent();
         RectTransform m_HandleRect;
         // On a placeholder scrollbar (no prefab data), the handle is made where Unity's default scrollbar has it.
         public RectTransform handleRect
@@ -91,10 +73,7 @@ namespace UnityEngine.UI
             get { return m_Value; }
             set
             {
-                float v = value < 0 ? 0 : value > 1 ? 1 : value;
-                if (v == m_Value) return;
-                m_Value = v;
-                onValueChanged.Invoke(v);
+                m_Value = value < 0 ? 0 : value > 1 ? 1 : value;
             }
         }
     }

@@ -18,8 +18,6 @@ namespace UnityEngine
 
         public void Call(string methodName, params object[] args) => Debug.Log("AndroidJava " + className + "." + methodName + "(" + Args(args) + ")");
         public T Call<T>(string methodName, params object[] args) { Call(methodName, args); return Empty<T>(className + "." + methodName); }
-        public void CallStatic(string methodName, params object[] args) => Call(methodName, args);
-        public T CallStatic<T>(string methodName, params object[] args) => Call<T>(methodName, args);
         public T GetStatic<T>(string fieldName)
         {
             Debug.Log("AndroidJava " + className + "." + fieldName);

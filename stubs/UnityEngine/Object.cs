@@ -60,7 +60,7 @@ namespace UnityEngine
 
         static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map)
         {
-            var go = new GameObject(src.name, false) { tag = src.tag, layer = src.layer, placeholder = src.placeholder, fillDepth = src.fillDepth };
+            var go = new GameObject(src.name, false) { tag = src.tag, placeholder = src.placeholder, fillDepth = src.fillDepth };
             go.activeSelfF = src.activeSelfF;
             map[src] = go; map[src.tr] = go.tr;
             var t = (RectTransform)go.tr; var s = (RectTransform)src.tr;

@@ -6,7 +6,6 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public Vector2 offset;
-        public bool isTrigger;
         internal virtual bool Contains(Vector2 p) => false;
         internal Vector2 Center => transform.TransformPoint(offset);
     }

@@ -4,12 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name { get; internal set; }
-        public bool isLoaded => true;
-    }
-
     public static class SceneManager
     {
         // Filled by the host: a scene's name and the code that makes its root objects.
@@ -18,7 +12,6 @@ namespace UnityEngine.SceneManagement
 
         // The load happens at the end of the current frame (or at the start of the next one if called between frames).
         public static void LoadScene(string sceneName) => EngineLoop.pendingScene = sceneName;
-        public static void LoadScene(int sceneBuildIndex) => Debug.LogError("Scenes are loaded by name here: " + sceneBuildIndex);
 
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
@@ -26,7 +19,5 @@ namespace UnityEngine.SceneManagement
             EngineLoop.loads.Add(op);
             return op;
         }
-
-        public static Scene GetActiveScene() => new Scene { name = ActiveSceneName };
     }
 }

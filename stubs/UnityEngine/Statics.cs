@@ -11,7 +11,6 @@ namespace UnityEngine
         public static float unscaledTime { get; internal set; }
         public static float timeScale { get; set; } = 1;
         public static float deltaTime => EngineLoop.FrameTime * timeScale;
-        public static float unscaledDeltaTime => EngineLoop.FrameTime;
         public static float realtimeSinceStartup => unscaledTime;
         public static int frameCount { get; internal set; }
     }
