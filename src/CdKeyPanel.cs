@@ -4,12 +4,10 @@ using UnityEngine;
 // side checks it (CheckCdKey), and the GM codes run behind the debug switch.
 public class CdKeyPanel : CdKeyPanelBase
 {
-    public static CdKeyPanel panel;
     private CdKey2UI cdKey;
 
     public override void InitUI()
     {
-        panel = this;
         cdKey = gameObject.AddComponent<CdKey2UI>();
     }
 
