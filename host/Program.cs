@@ -32,7 +32,7 @@ public static class Program
     {
         { "LoadingSceneUI", go => go.GetComponent<LoadingSceneUI>().isForEver = true },
         { "PassLevel", go => go.GetComponent<PassLevel>().GbNumberText.text = "0" },
-        { "Guide", go => { Guide guide = go.GetComponent<Guide>(); guide.GuideUIScript.gameObject.SetActive(false); guide.GuideUIScript = null; } },
+        { "Guide", go => { Guide guide = go.GetComponent<Guide>(); guide.GuideUIScript.gameObject.SetActive(false); guide.GuideUIScript = null; guide.GuideUIObj = Resources.Load<GameObject>("Art/UI/Prefab/GuideUI"); } },
     };
 
     static readonly Assembly GameAssembly = typeof(UI).Assembly;

@@ -72,12 +72,27 @@ public class GameLogic : MonoBehaviour
             && !RemoveControlle.Controlle.isLockMove((int)candy.candy.Position.x, (int)candy.candy.Position.y);
     }
 
+    bool GuideMarked(GameObject obj)
+    {
+        Vector2 pos = obj.GetComponent<CandyObj>().candy.Position;
+        return Guide.action.GuideObj != null && Guide.action.GuideObj[(int)pos.x, (int)pos.y] == "2";
+    }
+
     void Swap(GameObject obj1, GameObject obj2)
     {
         if (LevelManager.iNowMove <= 0 || PassLevel.isWinFlag || !PassLevel.isLevelSwitch || PassLevel.action.isRestChange || !PassLevel.action.isCanUseSkill(true)
             || Singleton<DataManager>.Instance.bplayGameSkill || DataManager.bSkillIng)
         {
             return;
+        }
+        // While the guide runs, only its guided swap (the two cells marked 2) is taken, and it leads to the next step.
+        if (Guide.action.isOpenGuide && (Guide.action.isguideCandyContr != 1 || !GuideMarked(obj1) || !GuideMarked(obj2)))
+        {
+            return;
+        }
+        if (Guide.action.isOpenGuide)
+        {
+            Guide.action.ActionNext();
         }
         CalcScore._iCombo = 1;
         SoundController.iSonudLv = 1;

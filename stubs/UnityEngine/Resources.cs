@@ -51,7 +51,7 @@ namespace UnityEngine
         // Length of the arrays and lists made for unset serialized array/List fields.
         public const int PlaceholderArrayLength = 16;
         // Blanks made for fields are themselves filled down to this depth (a scene/prefab object is depth 0).
-        const int MaxFillDepth = 2;
+        const int MaxFillDepth = 3;
 
         static readonly Dictionary<string, Type> scripts = new Dictionary<string, Type>();
 
