@@ -1500,9 +1500,9 @@ public class DataManager : Singleton<DataManager>
     public static int skill_spoonGold = 25;
     public static int skill_dropperGold = 50;
     public static int skill_brushGold = 75;
-    public static int iLevelMax = 715;
+    public static int iLevelMax = 26;
 
-    public static int iMapSize = 56; //地图大小
+    public static int iMapSize = 3; //地图大小
 
     public static bool bClick = true;
     //制作技能吃東西
