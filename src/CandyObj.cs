@@ -69,6 +69,7 @@ public class CandyObj : MonoBehaviour
         candy.Key = key;
         candy.Position = new Vector2(row, col);
         candy.CandyType = int.Parse(DataManager.Instance.dDataGameObj[key]["type"]);
+        isQingpingList = new bool[6];
         transform.localPosition = Ulti.GetPositionByRowCol(row, col);
         GetComponent<BoxCollider2D>().size = new Vector2(DataManager.CandySzie, DataManager.CandySzie);
         if (iCreateSkillType > 0)
@@ -246,9 +247,14 @@ public class CandyObj : MonoBehaviour
         {
             RemoveControlle.Controlle.UseSkill(this);
         }
+        // A candy of a match on painted floor paints its own cell; the painted floor stays.
+        if (candy.islaying && !GribSpawner.spawn.BarrierArray[row, col])
+        {
+            GribSpawner.spawn.NewBarrier(row, col, "PDB");
+        }
         PassLevel.action.RemoveTarget(transform.localPosition, row, col, candy.Key, gameObject);
         BarrierObj b = GribSpawner.spawn.BarrierArray[row, col];
-        if (b)
+        if (b && b.barrier.Key != "PDB")
         {
             GribSpawner.spawn.BarrierArray[row, col] = null;
             GameLogic.action.removeObj(ObjType.BARRIER, b.gameObject, 0, b.barrier.Key);

@@ -124,6 +124,7 @@ public class GameLogic : MonoBehaviour
         LevelManager.iNowMove--;
         PassLevel.iMoveCount++;
         GamePanelUI.action.SetMovesView(LevelManager.iNowMove);
+        DropController.Controlle.StartCoroutine(DropController.Controlle.IETransfer());
         if (Singleton<LevelManager>.Instance.levelTpye == LevelsType.WOLF)
         {
             CandyObj candy = obj1.GetComponent<CandyObj>();

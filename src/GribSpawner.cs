@@ -1,6 +1,6 @@
 /*
  * Builds the level's floor: a CellObj for every sub key found in GameSub, the barriers (key N = none)
- * and the ice blocks (key X = none; only the anchor cell, index 0, makes the block).
+ * the ice blocks (key X = none; only the anchor cell, index 0, makes the block) and the conveyors (key N = none).
  */
 using UnityEngine;
 
@@ -11,11 +11,14 @@ public class GribSpawner : MonoBehaviour
     public GameObject CellPrefab;
     public GameObject BarrierPrefab;
     public GameObject IcePrefab;
+    public GameObject TransferPrefab;
     public GameObject CellParent;
 
     public CellObj[,] CellObjArray;
     public IceCreamObj[,] IceArray;
     public BarrierObj[,] BarrierArray;
+    // The conveyor layer of the level ("key#mark#"), null where there is none.
+    public string[,] TransferArray;
 
     void Awake()
     {
@@ -30,6 +33,7 @@ public class GribSpawner : MonoBehaviour
         CellObjArray = new CellObj[height, width];
         IceArray = new IceCreamObj[height, width];
         BarrierArray = new BarrierObj[height, width];
+        TransferArray = new string[height, width];
         for (int row = 0; row < height; row++)
         {
             for (int col = 0; col < width; col++)
@@ -43,8 +47,15 @@ public class GribSpawner : MonoBehaviour
                 key = lm.barrier[row, col].Split('#')[0];
                 if (key != "N")
                 {
-                    BarrierArray[row, col] = Create(BarrierPrefab).GetComponent<BarrierObj>();
-                    BarrierArray[row, col].InitBarrier(row, col, key);
+                    NewBarrier(row, col, key);
+                }
+                key = lm.transfer[row, col].Split('#')[0];
+                if (key != "N")
+                {
+                    TransferArray[row, col] = lm.transfer[row, col];
+                    GameObject belt = Create(TransferPrefab);
+                    belt.name = key;
+                    belt.transform.localPosition = Ulti.GetPositionByRowCol(row, col);
                 }
                 string[] ice = lm.ice[row, col].Split('#');
                 if (ice[0] != "X" && ice[1] == "0")
@@ -53,6 +64,12 @@ public class GribSpawner : MonoBehaviour
                 }
             }
         }
+    }
+
+    public void NewBarrier(int row, int col, string key)
+    {
+        BarrierArray[row, col] = Create(BarrierPrefab).GetComponent<BarrierObj>();
+        BarrierArray[row, col].InitBarrier(row, col, key);
     }
 
     GameObject Create(GameObject prefab)

@@ -1178,13 +1178,30 @@ public class PassLevel : MonoBehaviour
 	/// <summary>
 	/// Credits the cleared key to the first goal bubble that still needs pieces. CHO colour
 	/// variants count as CHO; any ice key matches an ice goal, and a gathered barrier matches when
-	/// the cleared key is CO1. Only COMMON levels fly an icon, and the break means one piece never
-	/// credits two goals.
+	/// the cleared key is CO1. COMMON and TIGER levels fly an icon, and the break means one piece
+	/// never credits two goals. On WOLF levels each cleared candy of a wolf goal key takes one HP.
 	/// </summary>
 	public void ClearCommon(Vector3 pos, int row, int col, string key, GameObject _obj = null)
 	{
 		if (isWinFlag)
 		{
+			return;
+		}
+		if (Singleton<LevelManager>.Instance.levelTpye == LevelsType.WOLF)
+		{
+			for (int i = 0; i < AllTarget.Count; i++)
+			{
+				if (AllTarget[i].key == key && wolfHp > 0f)
+				{
+					wolfHp -= 1f;
+					wolfui.SetBlood((int)wolfHp, wolfHp / wolfHpAll);
+					Sprite_boss.FinishSpriteNumber();
+					if (wolfHp <= 0f)
+					{
+						StartCoroutine(Win());
+					}
+				}
+			}
 			return;
 		}
 		for (int i = 0; i < AllTargetBubbles.Count; i++)
@@ -1200,7 +1217,7 @@ public class PassLevel : MonoBehaviour
 			}
 			if (key == bubble.key || IsICESprite(bubble.key, key) || IsCookieSprite(bubble.key, key))
 			{
-				if (Singleton<LevelManager>.Instance.levelTpye == LevelsType.COMMON)
+				if (Singleton<LevelManager>.Instance.levelTpye == LevelsType.COMMON || Singleton<LevelManager>.Instance.levelTpye == LevelsType.TIGER)
 				{
 					if (_obj != null)
 					{

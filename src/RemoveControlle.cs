@@ -55,9 +55,97 @@ public class RemoveControlle : MonoBehaviour
             {
                 o.Destroy();
             }
+            else if (o.candy.State == CandyState.NONE && o.candy.Key == "DG" && AtBottom(o))
+            {
+                o.Destroy();
+            }
             else if (o.candy.State == CandyState.NONE)
             {
                 CheckObj(o);
+            }
+        }
+        if (PassLevel.action.isCanUseSkill(true))
+        {
+            FireShooters();
+        }
+    }
+
+    // A cake is taken at the lowest cell of its column.
+    bool AtBottom(CandyObj o)
+    {
+        for (int row = (int)o.candy.Position.x - 1; row >= 0; row--)
+        {
+            if (!DropController.Controlle.isNullGrid(row, (int)o.candy.Position.y))
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+
+    // A match paints the floor when one of its candies stands on painted floor, breaks the honey blocks and jars
+    // beside it and charges the shooters beside it.
+    void HitNear(List<CandyObj> all)
+    {
+        bool laying = false;
+        foreach (CandyObj m in all)
+        {
+            BarrierObj b = GribSpawner.spawn.BarrierArray[(int)m.candy.Position.x, (int)m.candy.Position.y];
+            if (b && b.barrier.Key == "PDB")
+            {
+                laying = true;
+            }
+        }
+        int[] dr = { 1, -1, 0, 0 };
+        int[] dc = { 0, 0, -1, 1 };
+        foreach (CandyObj m in all)
+        {
+            if (laying)
+            {
+                m.candy.islaying = true;
+            }
+            for (int d = 0; d < 4; d++)
+            {
+                CandyObj n = Get((int)m.candy.Position.x + dr[d], (int)m.candy.Position.y + dc[d]);
+                if (!n || n.candy.State != CandyState.NONE)
+                {
+                    continue;
+                }
+                if (n.candy.Key == "FM" || n.candy.Key == "QP")
+                {
+                    n.Destroy();
+                }
+                else if (n.candy.Key == "FSQ")
+                {
+                    n.isFSQReady = true;
+                }
+            }
+        }
+    }
+
+    // A charged shooter fires once the board rests: it breaks three candies at random.
+    void FireShooters()
+    {
+        foreach (CandyObj o in CandySpawner.spawn.CandyObjArray)
+        {
+            if (!o || !o.isFSQReady)
+            {
+                continue;
+            }
+            o.isFSQReady = false;
+            List<CandyObj> list = new List<CandyObj>();
+            foreach (CandyObj m in CandySpawner.spawn.CandyObjArray)
+            {
+                if (m && m.candy.CandyType <= 6 && m.candy.State == CandyState.NONE)
+                {
+                    list.Add(m);
+                }
+            }
+            for (int i = 0; i < 3 && list.Count > 0; i++)
+            {
+                CandyObj m = list[Random.Range(0, list.Count)];
+                list.Remove(m);
+                m.Destroy();
             }
         }
     }
@@ -179,6 +267,7 @@ public class RemoveControlle : MonoBehaviour
         }
         EffectSpawner.spawn.CreateScoreBubble((int)ax, (int)ay, all.Count * Singleton<CalcScore>.Instance.iCandyCombo, t);
         SoundController.Sound.playRemove(true);
+        HitNear(all);
         foreach (CandyObj m in all)
         {
             if (m != at || s == SkillType.NONE)
@@ -202,6 +291,7 @@ public class RemoveControlle : MonoBehaviour
         block.Add(o);
         EffectSpawner.spawn.CreateScoreBubble((int)o.candy.Position.x, (int)o.candy.Position.y, block.Count * Singleton<CalcScore>.Instance.iCandyCombo, o.candy.CandyType);
         SoundController.Sound.playRemove(true);
+        HitNear(block);
         foreach (CandyObj m in block)
         {
             m.Destroy();
@@ -331,6 +421,10 @@ public class RemoveControlle : MonoBehaviour
                 {
                     m.ChangeToSkill(SkillType.V_SKILL);
                 }
+            }
+            if (o.candy.islaying)
+            {
+                m.candy.islaying = true;
             }
             m.candy.RemoveIndex = i;
             m.Destroy();
