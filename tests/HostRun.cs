@@ -40,6 +40,9 @@ public class HostRun
 
     public const string StartLevel = "click Canvas/PlayPanel/bg/StartButton";
 
+    // Level 1 opens with its guide, which holds the board and the pause until it is skipped.
+    public const string SkipGuide = "call Guide/GuideUI(Clone) SkipGuid";
+
     // A player who tries every swap of the board's neighbours once, row by row and column by column (cell (r, c) at
     // world point (c * 0.76, r * 0.76), up to 9 x 9); swaps that make no run go back and cost no move.
     public static readonly string[] Sweep = Enumerable.Range(0, 2 * 9 * 8).SelectMany(i =>

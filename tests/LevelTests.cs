@@ -58,7 +58,7 @@ public class LevelTests
     {
         using (HostRun.Session session = new HostRun("--seed", "1").Start())
         {
-            session.Send("wait 4");
+            session.Send("wait 5", HostRun.SkipGuide, "wait 1");
             Assert.True(session.SweepUntil("Canvas/TipWinPanel"));
             string won = session.Send("wait 10", "screen", "prefs");
             string map = session.Send("call PassLevel OnWinUIClose", "wait 5", "screen");
@@ -130,7 +130,7 @@ public class LevelTests
     [Fact]
     public void PauseResumesResetsToTheStartPanelAndQuitsToTheMap()
     {
-        string output = HostRun.Returning().Run("wait 4", Level1, "wait 1", Start, "wait 5", "key F", "wait 1", "screen",
+        string output = HostRun.Returning().Run("wait 4", Level1, "wait 1", Start, "wait 5", HostRun.SkipGuide, "wait 1", "key F", "wait 1", "screen",
             "click Canvas/PausePanel/Resume", "wait 1", "screen",
             "key F", "wait 1", "click Canvas/PausePanel/Reset", "wait 5", "screen",
             Start, "wait 5", "key F", "wait 1", "click Canvas/PausePanel/Quit", "wait 5", "screen", "quit");
@@ -158,7 +158,7 @@ public class LevelTests
     {
         using (HostRun.Session session = new HostRun("--seed", "1").Start())
         {
-            string before = session.Send("wait 4", "screen");
+            string before = session.Send("wait 5", HostRun.SkipGuide, "wait 1", "screen");
             string free = session.Send(new[] { "call Canvas/GamePanelUI Debug1" }.Concat(HostRun.Sweep.Take(32)).Concat(new[] { "wait 2", "screen" }).ToArray());
             string played = session.Send(new[] { "call Canvas/GamePanelUI Debug1" }.Concat(HostRun.Sweep.Take(32)).Concat(new[] { "wait 2", "screen" }).ToArray());
             Assert.Equal(Moves(before), Moves(free));
