@@ -32,6 +32,8 @@ public static class Program
     {
         { "LoadingSceneUI", go => go.GetComponent<LoadingSceneUI>().isForEver = true },
         { "PassLevel", go => go.GetComponent<PassLevel>().GbNumberText.text = "0" },
+        // The panda icon sits beside the board, below its bottom-left cell, not over it.
+        { "pandaSkill", go => go.transform.position = new Vector3(-1.5f, -1.5f, 0f) },
         { "Guide", go => { Guide guide = go.GetComponent<Guide>(); guide.GuideUIScript.gameObject.SetActive(false); guide.GuideUIScript = null; guide.GuideUIObj = Resources.Load<GameObject>("Art/UI/Prefab/GuideUI"); } },
         // The editor's dropdowns list the layers and the level types in the order the code reads them; a layer or level type
         // chosen shows its palette or goal editor; the cells painted on take a tap.

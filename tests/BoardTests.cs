@@ -97,11 +97,11 @@ public class BoardTests
     [Fact]
     public void J14_PandaReadyByScoring_TapEntersPandaMode_NextSwapIsFree()
     {
-        // The panda icon lies at the world origin, beyond the bottom-left candy's edge.
+        // The panda icon lies beside the board, below its bottom-left cell.
         string output = new HostRun("--seed", "1").Run(OnLevel2(
-            "tap -0.45 -0.45", "wait 0.5", "screen",
+            "tap -1.5 -1.5", "wait 0.5", "screen",
             Drag(4, 4, 4, 3), "wait 3",
-            "tap -0.45 -0.45", "wait 0.5", "screen",
+            "tap -1.5 -1.5", "wait 0.5", "screen",
             Drag(0, 1, 1, 1), "wait 1", "screen",
             Drag(0, 2, 1, 2), "wait 1", "screen"));
         List<string> screens = Shown(output);
