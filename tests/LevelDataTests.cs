@@ -44,6 +44,16 @@ public class LevelDataTests
     }
 
     [Fact]
+    public void LevelFourOpensWithItsHint()
+    {
+        string output = Play(4);
+        string board = HostRun.Section(output, "> screen");
+        Assert.Contains("lvtext \"Level 4\"", board);
+        Assert.Contains("GuideText \"Match on the icing to clear it and free the ice cream.\"", board.Substring(board.IndexOf("HintPanel")));
+        Assert.DoesNotContain("KeyNotFoundException", output);
+    }
+
+    [Fact]
     public void TigerLevelLoadsItsGoals()
     {
         string board = HostRun.Section(Play(8), "> screen");
