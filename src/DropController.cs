@@ -25,7 +25,7 @@ public class DropController : MonoBehaviour
     }
 
     // After a move, once the board rests, each conveyor cell carries its candy one cell on (GameTransfer type 1-4:
-    // up, down, left, right); the candy on a belt's end (mark 2) goes back to its start (mark 1).
+    // up, down, left, right); the candy on a belt's end (mark 2) goes through its door back to the start (mark 1).
     public IEnumerator IETransfer()
     {
         string[,] belt = GribSpawner.spawn.TransferArray;
@@ -63,6 +63,13 @@ public class DropController : MonoBehaviour
         foreach (KeyValuePair<Vector2, Vector2> step in next)
         {
             moved[step.Value] = board[(int)step.Key.x, (int)step.Key.y];
+            if (moved[step.Value] && belt[(int)step.Key.x, (int)step.Key.y].Split('#')[1] == "2")
+            {
+                // The belt's end is a door: its candy goes in there and comes out of the door at the start.
+                Door(GameController.Instance.par_door_in, step.Key);
+                Door(GameController.Instance.par_door_out, step.Value);
+                moved[step.Value].transform.localPosition = Ulti.GetPositionByRowCol((int)step.Value.x, (int)step.Value.y);
+            }
         }
         foreach (KeyValuePair<Vector2, CandyObj> m in moved)
         {
@@ -77,6 +84,13 @@ public class DropController : MonoBehaviour
             yield return new WaitForSeconds(0.1f);
         }
         nowUserTransfer = false;
+    }
+
+    void Door(GameObject par, Vector2 cell)
+    {
+        GameObject door = Instantiate(par, CandySpawner.spawn.CandyParent.transform);
+        door.transform.localPosition = Ulti.GetPositionByRowCol((int)cell.x, (int)cell.y);
+        Destroy(door, 1f);
     }
 
     Vector2 Step(string cell)

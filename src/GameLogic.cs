@@ -89,7 +89,7 @@ public class GameLogic : MonoBehaviour
     void Swap(GameObject obj1, GameObject obj2)
     {
         if (LevelManager.iNowMove <= 0 || PassLevel.isWinFlag || !PassLevel.isLevelSwitch || PassLevel.action.isRestChange || !PassLevel.action.isCanUseSkill(true)
-            || Singleton<DataManager>.Instance.bplayGameSkill || DataManager.bSkillIng)
+            || Singleton<DataManager>.Instance.bplayGameSkill || DataManager.bSkillIng || DropController.Controlle.nowUserTransfer)
         {
             return;
         }

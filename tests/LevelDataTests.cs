@@ -43,6 +43,18 @@ public class LevelDataTests
         Assert.Contains("OpenSkillImg [boosters_icon_9]", map);
     }
 
+    // Level 13's belt (row 3) carries each candy one cell right after a move and its end candy through the door to the
+    // start; with seed 6 the swap of (2,2) and (3,2) makes a run only on the carried row.
+    [Fact]
+    public void ConveyorCarriesItsCandiesAfterAMove()
+    {
+        HostRun host = HostRun.Returning("--seed", "6").Pref("DB_iNowPassLevelID", 12);
+        string output = host.Run("wait 4", HostRun.SelectLevel(13), "wait 1", HostRun.StartLevel, "wait 8", "click Canvas/HintPanel/OKButton",
+            "wait 1", "drag 2.28 4.56 3.04 4.56", "wait 1.2", "screen", "wait 2", "drag 1.52 1.52 1.52 2.28", "wait 3", "screen", "quit");
+        Assert.Contains("par_door_out(Clone)", HostRun.Section(output, "> screen", "> wait"));
+        Assert.Contains("imovetext \"20\"", HostRun.Section(output, "> screen", null, "1.52 2.28"));
+    }
+
     [Fact]
     public void TigerLevelLoadsItsGoals()
     {
