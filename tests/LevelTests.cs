@@ -52,7 +52,7 @@ public class LevelTests
     }
 
     // The first level played by sweeps to a win (the sweeps reach its goal in its moves with this seed), then the
-    // win screen's exit back to the map.
+    // win screen's exit back to the map. The win leaves 16 moves, whose specials go off for about 11 s before the gold.
     [Fact]
     public void AWonLevelIsSavedWithItsStarsAndGoldAndTheMapOpensTheNext()
     {
@@ -60,7 +60,7 @@ public class LevelTests
         {
             session.Send("wait 5", HostRun.SkipGuide, "wait 1");
             Assert.True(session.SweepUntil("Canvas/TipWinPanel"));
-            string won = session.Send("wait 10", "screen", "prefs");
+            string won = session.Send("wait 15", "screen", "prefs");
             string map = session.Send("call PassLevel OnWinUIClose", "wait 5", "screen");
             string stars = Regex.Match(won, "pref DB_LevelStar_1=(\\d)").Groups[1].Value;
             string gold = Regex.Match(won, "pref db_gold=(\\d+)").Groups[1].Value;
@@ -127,13 +127,14 @@ public class LevelTests
         Assert.Contains("pref skill_play3=1", output);
     }
 
+    // Level 1 opens its guide on every play, so the replay after the reset skips it too.
     [Fact]
     public void PauseResumesResetsToTheStartPanelAndQuitsToTheMap()
     {
         string output = HostRun.Returning().Run("wait 4", Level1, "wait 1", Start, "wait 5", HostRun.SkipGuide, "wait 1", "key F", "wait 1", "screen",
             "click Canvas/PausePanel/Resume", "wait 1", "screen",
             "key F", "wait 1", "click Canvas/PausePanel/Reset", "wait 5", "screen",
-            Start, "wait 5", "key F", "wait 1", "click Canvas/PausePanel/Quit", "wait 5", "screen", "quit");
+            Start, "wait 5", HostRun.SkipGuide, "wait 1", "key F", "wait 1", "click Canvas/PausePanel/Quit", "wait 5", "screen", "quit");
         Assert.Contains("  PausePanel", HostRun.Section(output, "> screen", "> click"));
         string resumed = HostRun.Section(output, "> screen", "> key", "> click Canvas/PausePanel/Resume");
         Assert.Contains("scene GameScene", resumed);
@@ -152,15 +153,18 @@ public class LevelTests
     }
 
     // Debug1 (a debug button of the level screen) lets any swap through without a run: no move is spent, nothing
-    // clears; pressed again, the same swaps are played by the rules.
+    // clears; pressed again, the same swaps are played by the rules. Level 1's file lays out its rows 0 to 2
+    // (they begin A A C, D E A, B C D): the first swap makes no run and stays, so the second (the guide's) makes
+    // none either; by the rules the first then makes A A A.
     [Fact]
     public void Debug1SwapsFreelyUntilPressedAgain()
     {
+        string[] swaps = { "drag 0 0 0 0.76", "wait 0.6", "drag 1.52 0 1.52 0.76", "wait 2" };
         using (HostRun.Session session = new HostRun("--seed", "1").Start())
         {
             string before = session.Send("wait 5", HostRun.SkipGuide, "wait 1", "screen");
-            string free = session.Send(new[] { "call Canvas/GamePanelUI Debug1" }.Concat(HostRun.Sweep.Take(32)).Concat(new[] { "wait 2", "screen" }).ToArray());
-            string played = session.Send(new[] { "call Canvas/GamePanelUI Debug1" }.Concat(HostRun.Sweep.Take(32)).Concat(new[] { "wait 2", "screen" }).ToArray());
+            string free = session.Send(new[] { "call Canvas/GamePanelUI Debug1" }.Concat(swaps).Concat(new[] { "screen" }).ToArray());
+            string played = session.Send(new[] { "call Canvas/GamePanelUI Debug1" }.Concat(swaps).Concat(new[] { "screen" }).ToArray());
             Assert.Equal(Moves(before), Moves(free));
             Assert.Equal(Candies(before), Candies(free));
             Assert.True(int.Parse(Moves(played)) < int.Parse(Moves(free)));
