@@ -2,7 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// J5, J7, J21, J25-J27, J36 and the map's panels, through the host as a player taps them.
+// J5, J7, J21, J25-J27, J34, J36 and the map's panels, through the host as a player taps them.
 public class MapTests
 {
     [Fact]
@@ -114,5 +114,30 @@ public class MapTests
         Assert.Contains("pref DB_Lottey_DayNumber" + DateTime.Now.ToString("yyyyMMdd") + "=4", spun);
         Assert.Contains("text \"    Not enough gold.    \"", toast);
         Assert.DoesNotContain("Not enough gold.", HostRun.Section(output, "> screen", null, "> wait 3"));
+    }
+
+    // Level 20 won with level 19 passed: back on the map Rate us opens before the next level's start panel, and Rate hands
+    // the store page on and saves that the player rated. Spoons under the two cakes (columns 2 and 4) bring them down.
+    [Fact]
+    public void WinningLevel20OpensRateUsAndRateOpensTheStorePage()
+    {
+        HostRun host = HostRun.Returning("--seed", "11").Pref("DB_iNowPassLevelID", 19).Pref("skill_spoon", 12);
+        using (HostRun.Session session = host.Start())
+        {
+            session.Send("wait 4", "call MapController/MapScrollView/MapBtnParObj(Clone)[1]/20 SelectLevel", "wait 1", HostRun.StartLevel, "wait 6");
+            foreach (string x in new[] { "1.52", "3.04" })
+            {
+                for (int i = 0; i < 6; i++) session.Send("call Canvas/GamePanelUI spoonSkill", "wait 1", "tap " + x + " 0", "wait 1");
+            }
+            Assert.True(session.SweepUntil("Canvas/TipWinPanel"));
+            string map = session.Send("wait 15", "call PassLevel OnWinUIClose", "wait 5", "screen");
+            string rated = session.Send("click Canvas/RateUsPanel/bg_ft/RetrytButton", "wait 1", "screen", "prefs");
+            Assert.Contains("  RateUsPanel\n    Level_Interface_Level_S_ft \"Rate us\"", map);
+            Assert.DoesNotContain("PlayPanel", map);
+            Assert.Contains("Application.OpenURL https://play.google.com/store/apps/details?id=com.example.candy.holic", rated);
+            Assert.Contains("pref DB_Google_Score=1", rated);
+            Assert.DoesNotContain("RateUsPanel", HostRun.Section(rated, "> screen", "> prefs"));
+            Assert.Contains("Level_Interface_LevelS \"Level 21\"", rated);
+        }
     }
 }
