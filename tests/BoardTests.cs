@@ -139,7 +139,7 @@ public class UnlockRun
         }
         script.AddRange(new[] { "screen", "click Canvas/UnlookPanel/Panel/S_ClaimButton", "wait 6", "screen", "prefs",
             "call PassLevel NextBtnCallBack", "wait 5", "call MapController/MapScrollView/MapBtnParObj(Clone)/3 SelectLevel", "wait 1",
-            "click Canvas/PlayPanel/bg/StartButton", "wait 6", "click Canvas/HintPanel/OKButton", "wait 1", "screen",
+            HostRun.StartLevel, "wait 6", "click Canvas/HintPanel/OKButton", "wait 1", "screen",
             "call Canvas/GamePanelUI spoonSkill", "wait 1", "tap 2.28 2.28", "wait 2", "screen", "prefs",
             "call Canvas/GamePanelUI spoonSkill", "wait 1", "screen", "click Canvas/BuySkillPanel/bg/S_Close", "wait 1",
             "call Canvas/GamePanelUI skill_dropper", "wait 1", "tap 3.04 3.04", "wait 4", "screen", "prefs" });

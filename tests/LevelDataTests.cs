@@ -1,4 +1,3 @@
-using System.IO;
 using Xunit;
 
 public class LevelDataTests
@@ -8,10 +7,9 @@ public class LevelDataTests
     // A returning player whose saved progress has passed the levels before `level`, opening it from the map.
     static string Play(int level, params string[] then)
     {
-        HostRun host = HostRun.Returning();
-        File.AppendAllText(Path.Combine(host.Folder, "prefs.txt"), "i\tDB_iNowPassLevelID\t" + (level - 1) + "\n");
-        string[] open = { "wait 4", "call MapController/MapScrollView/MapBtnParObj(Clone)/" + level + " SelectLevel", "wait 1",
-            "click Canvas/PlayPanel/bg/StartButton", "wait 8", "screen" };
+        HostRun host = HostRun.Returning().Pref("DB_iNowPassLevelID", level - 1);
+        string[] open = { "wait 4", HostRun.SelectLevel(level), "wait 1",
+            HostRun.StartLevel, "wait 8", "screen" };
         string[] commands = new string[open.Length + then.Length + 1];
         open.CopyTo(commands, 0);
         then.CopyTo(commands, open.Length);

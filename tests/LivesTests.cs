@@ -1,22 +1,11 @@
 using System;
-using System.IO;
-using System.Linq;
 using Xunit;
 
 // J19, J37: lives spent at a level's start and refilled over time; the notices handed to the device on pause.
 public class LivesTests
 {
-    const string SelectLevel = "call MapController/MapScrollView/MapBtnParObj(Clone)/1 SelectLevel";
-    const string Start = "click Canvas/PlayPanel/bg/StartButton";
-
-    // Sets a PlayerPrefs integer in the host's prefs file, as the device would hold it after that time.
-    static void SetPref(HostRun host, string key, int value)
-    {
-        string path = Path.Combine(host.Folder, "prefs.txt");
-        var lines = File.ReadAllLines(path).Where(line => !line.StartsWith("i\t" + key + "\t")).ToList();
-        lines.Add("i\t" + key + "\t" + value);
-        File.WriteAllLines(path, lines);
-    }
+    static readonly string SelectLevel = HostRun.SelectLevel(1);
+    const string Start = HostRun.StartLevel;
 
     static int Now() => (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 
@@ -30,7 +19,7 @@ public class LivesTests
         Assert.InRange(full - Now(), 1700, 1800);
 
         // Half an hour later the map shows five lives again.
-        SetPref(host, "DB_FullLoveTime", Now() - 1);
+        host.Pref("DB_FullLoveTime", Now() - 1);
         output = host.Run("wait 4", "screen", "quit");
         Assert.Contains("LoveText \"5\"", output);
     }
@@ -39,15 +28,15 @@ public class LivesTests
     public void UnlimitedLivesSpendNoneAndWithNoLivesLeftStartIsRefused()
     {
         var host = HostRun.Returning();
-        SetPref(host, "DB_LoveCount", 5);
-        SetPref(host, "DB_LoveInfinite", Now() + 3600);
+        host.Pref("DB_LoveCount", 5);
+        host.Pref("DB_LoveInfinite", Now() + 3600);
         string output = host.Run("wait 4", SelectLevel, "wait 1", Start, "wait 5", "screen", "prefs", "quit");
         Assert.Contains("scene GameScene", HostRun.Section(output, "> screen"));
         Assert.Contains("pref DB_LoveCount=5", output);
 
-        SetPref(host, "DB_LoveInfinite", 0);
-        SetPref(host, "DB_LoveCount", 0);
-        SetPref(host, "DB_FullLoveTime", Now() + 5 * 1800 - 60);
+        host.Pref("DB_LoveInfinite", 0);
+        host.Pref("DB_LoveCount", 0);
+        host.Pref("DB_FullLoveTime", Now() + 5 * 1800 - 60);
         output = host.Run("wait 4", SelectLevel, "wait 1", Start, "wait 5", "screen", "prefs", "quit");
         Assert.Contains("LoveText \"0\"", output);
         Assert.Contains("scene LevelScene", HostRun.Section(output, "> screen"));
@@ -58,8 +47,8 @@ public class LivesTests
     public void PausingOnAndroidWithLivesMissingSchedulesTheNoticesAndResumingCancelsThem()
     {
         var host = HostRun.Returning("--android");
-        SetPref(host, "DB_LoveCount", 3);
-        SetPref(host, "DB_FullLoveTime", Now() + 2 * 1800);
+        host.Pref("DB_LoveCount", 3);
+        host.Pref("DB_FullLoveTime", Now() + 2 * 1800);
         string output = host.Run("wait 4", "pause", "prefs", "resume", "quit");
         string paused = HostRun.Section(output, "> pause", "> resume");
         Assert.Contains("s:  - ❤️❤️Lives are restored!!!❤️❤️", paused);

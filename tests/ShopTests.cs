@@ -1,20 +1,17 @@
-using System.IO;
 using Xunit;
 
 // J24, J35, J40, J30 through the running game: gift packs bought with gold, the CD key, the bag, the Facebook join screen.
 public class ShopTests
 {
-    static HostRun Player(params string[] prefs)
+    static HostRun Player()
     {
-        HostRun host = HostRun.Returning("--android");
-        File.AppendAllLines(Path.Combine(host.Folder, "prefs.txt"), prefs);
-        return host;
+        return HostRun.Returning("--android");
     }
 
     [Fact]
     public void AGiftPackBoughtWithGoldTakesItsPriceAndGrantsItsGoods()
     {
-        string output = Player("i\tdb_gold\t200").Run("wait 4", "call LevelSceneUI OpenShop", "wait 1", "click Canvas/BuyGoldPanel/S_GameObject/S_TButton1",
+        string output = Player().Pref("db_gold", 200).Run("wait 4", "call LevelSceneUI OpenShop", "wait 1", "click Canvas/BuyGoldPanel/S_GameObject/S_TButton1",
             "click Canvas/BuyGoldPanel/libao/goldbg13/Buygrld11/S_lbButton3", "wait 1", "prefs", "quit");
         string prefs = HostRun.Section(output, "> prefs");
         Assert.Contains("pref db_gold=170", prefs);
@@ -25,7 +22,7 @@ public class ShopTests
     [Fact]
     public void AGiftPackShortOfGoldOpensTheGoldPacksAndTakesNothing()
     {
-        string output = Player("i\tdb_gold\t5").Run("wait 4", "call LevelSceneUI OpenShop", "wait 1", "click Canvas/BuyGoldPanel/S_GameObject/S_TButton1",
+        string output = Player().Pref("db_gold", 5).Run("wait 4", "call LevelSceneUI OpenShop", "wait 1", "click Canvas/BuyGoldPanel/S_GameObject/S_TButton1",
             "click Canvas/BuyGoldPanel/libao/goldbg13/Buygrld11/S_lbButton", "wait 1", "screen", "prefs", "quit");
         string screen = HostRun.Section(output, "> screen", "> prefs");
         Assert.Equal(2, screen.Split("\n  BuyGoldPanel").Length - 1);
@@ -36,7 +33,7 @@ public class ShopTests
     [Fact]
     public void AGoldPackPaidInTheStoreEndsUnpaidAndCreditsNothing()
     {
-        string output = Player("i\tdb_gold\t5").Run("wait 4", "call LevelSceneUI OpenShop", "wait 1",
+        string output = Player().Pref("db_gold", 5).Run("wait 4", "call LevelSceneUI OpenShop", "wait 1",
             "call Canvas/BuyGoldPanel/bg/goldbg11/goldbg12/Buygrld/Lgold(Clone) Pay", "wait 1", "prefs", "quit");
         Assert.Contains("currentActivity.Pay(CandyDay_199_01)", output);
         Assert.Contains("pref db_gold=5", HostRun.Section(output, "> prefs"));
@@ -56,8 +53,8 @@ public class ShopTests
     [Fact]
     public void TheBagListsALivesPackAndItsUseAddsALife()
     {
-        string output = Player("i\tskill_spoon\t0", "i\tskill_xipai\t0", "i\tskill_brush\t0", "i\tskill_dropper\t0", "i\tskill_cream\t0",
-            "i\tskill_play1\t0", "i\tskill_play2\t0", "i\tskill_play3\t0", "i\tLove1\t1").Run("wait 4", "call LevelSceneUI ClickOpenBeibaoUI", "wait 1",
+        string output = Player().Pref("skill_spoon", 0).Pref("skill_xipai", 0).Pref("skill_brush", 0).Pref("skill_dropper", 0).Pref("skill_cream", 0)
+            .Pref("skill_play1", 0).Pref("skill_play2", 0).Pref("skill_play3", 0).Pref("Love1", 1).Run("wait 4", "call LevelSceneUI ClickOpenBeibaoUI", "wait 1",
             "call Canvas/BeiBaoPanel/DaojuObjF/DaojuObj(Clone) ClickIcon", "wait 0.5", "screen", "click Canvas/BeiBaoPanel/Panel/bg/UseBtn", "wait 1", "prefs", "quit");
         string screen = HostRun.Section(output, "> screen", "> click");
         Assert.Contains("Icon [boosters_icon_12]", screen);
