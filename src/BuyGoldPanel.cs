@@ -74,8 +74,7 @@ public class BuyGoldPanel : BuyGoldPanelBase
 
     public override void OnS_TButton()
     {
-        ClickBtnSelect(Singleton<DataManager>.Instance.iSelectBuyChinaType);
-        Singleton<DataManager>.Instance.iSelectBuyChinaType = 2;
+        ClickBtnSelect(0);
     }
 
     public override void OnS_TButton1()

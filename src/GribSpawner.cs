@@ -39,7 +39,7 @@ public class GribSpawner : MonoBehaviour
             for (int col = 0; col < width; col++)
             {
                 string key = LevelManager.GetSubKeyByID(lm.sub[row, col]);
-                if (DataManager.Instance.dDataGameSub.ContainsKey(key))
+                if (key != "N" && DataManager.Instance.dDataGameSub.ContainsKey(key))
                 {
                     CellObjArray[row, col] = Create(CellPrefab).GetComponent<CellObj>();
                     CellObjArray[row, col].InitCellObj(row, col, key);

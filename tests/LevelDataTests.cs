@@ -17,10 +17,11 @@ public class LevelDataTests
         return host.Run(commands);
     }
 
+    // With seed 1 the guided swap's refill rests before the guide's next step is read.
     [Fact]
     public void FirstLaunchGuideRunsItsStepsWithNextSwapAndSkip()
     {
-        string output = new HostRun().Run("wait 8", "screen", Guide + "ClickNext", "wait 2", "screen",
+        string output = new HostRun("--seed", "1").Run("wait 8", "screen", Guide + "ClickNext", "wait 2", "screen",
             "drag 1.52 0.76 1.52 0", "wait 3", "screen", Guide + "ClickNext", "wait 2", Guide + "SkipGuid", "wait 2", "screen", "quit");
         Assert.Contains("GuideText \"Match candies of the goal colour to collect them.\"", HostRun.Section(output, "> screen", "> call"));
         Assert.Contains("GuideText \"Swap two neighbouring candies", HostRun.Section(output, "> screen", "> drag", "> call"));

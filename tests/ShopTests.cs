@@ -1,6 +1,6 @@
 using Xunit;
 
-// J24, J35, J40, J30 through the running game: gift packs bought with gold, the CD key, the bag, the Facebook join screen.
+// J24, J35, J40, J30 through the running game: boosters and gift packs bought with gold, the CD key, the bag, the Facebook join screen.
 public class ShopTests
 {
     static HostRun Player()
@@ -17,6 +17,17 @@ public class ShopTests
         Assert.Contains("pref db_gold=170", prefs);
         Assert.Contains("pref skill_spoon=3", prefs);
         Assert.Contains("pref Love5=1", prefs);
+    }
+
+    [Fact]
+    public void ABoosterBoughtOnTheItemsTabTakesItsGoldPrice()
+    {
+        string output = Player().Pref("db_gold", 100).Pref("skill_spoon", 0).Run("wait 4", "call LevelSceneUI OpenBuyGoldUI", "wait 1",
+            "click Canvas/BuyGoldPanel/S_GameObject/S_TButton", "call Canvas/BuyGoldPanel/daoju/goldbg/Buygrld11/N_Button(Clone) ClickBuyDaoju", "wait 1",
+            "call Canvas/ReadBuy Buy", "wait 1", "prefs", "quit");
+        string prefs = HostRun.Section(output, "> prefs");
+        Assert.Contains("pref db_gold=70", prefs);
+        Assert.Contains("pref skill_spoon=1", prefs);
     }
 
     [Fact]
