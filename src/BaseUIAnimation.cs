@@ -83,12 +83,13 @@ public class BaseUIAnimation : MonoBehaviour
 		// 音效
 		SoundController.Sound.playNow("button");
 		// 动画
-		obj.transform.DOScale(new Vector3(0.7f, 0.7f, 1f), 0.1f);
-		obj.transform.DOScale(new Vector3(0.7f, 0.95f, 1f), (0.1f + 0.0167f));
-		obj.transform.DOScale(new Vector3(0.8f, 0.7f, 1f), (0.1f + 0.0167f));
-		obj.transform.DOScale(new Vector3(0.75f, 0.85f, 1f), 0.083f);
-		obj.transform.DOScale(new Vector3(0.8f, 0.8f, 1f), 0.083f);
-		obj.transform.DOScale(new Vector3(1f, 1f, 1f), 0.334f).SetEase(Ease.OutBounce);
+		Sequence clickSequence = DOTween.Sequence();
+		clickSequence.Append(obj.transform.DOScale(new Vector3(0.7f, 0.7f, 1f), 0.1f));
+		clickSequence.Append(obj.transform.DOScale(new Vector3(0.7f, 0.95f, 1f), (0.1f + 0.0167f)));
+		clickSequence.Append(obj.transform.DOScale(new Vector3(0.8f, 0.7f, 1f), (0.1f + 0.0167f)));
+		clickSequence.Append(obj.transform.DOScale(new Vector3(0.75f, 0.85f, 1f), 0.083f));
+		clickSequence.Append(obj.transform.DOScale(new Vector3(0.8f, 0.8f, 1f), 0.083f));
+		clickSequence.Append(obj.transform.DOScale(new Vector3(1f, 1f, 1f), 0.334f).SetEase(Ease.OutBounce));
 
 		StartCoroutine(SetClickState());
 	}
