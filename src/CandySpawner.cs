@@ -32,7 +32,7 @@ public class CandySpawner : MonoBehaviour
                     if (CandyObjArray[row, col] != null) CandyObjArray[row, col].render.GetComponent<SpriteRenderer>().sortingOrder = 1001;
                     if (GribSpawner.spawn.CellObjArray[row, col] != null) GribSpawner.spawn.CellObjArray[row, col].render.GetComponent<SpriteRenderer>().sortingOrder = 1000;
                     if (GribSpawner.spawn.BarrierArray[row, col] != null) GribSpawner.spawn.BarrierArray[row, col].GetComponent<SpriteRenderer>().sortingOrder = 1000;
-                    var skill_ballObj = CandyObjArray[row, col].skill_ballObj.GetComponent<skill_ball>();
+                    var skill_ballObj = CandyObjArray[row, col] != null ? CandyObjArray[row, col].skill_ballObj.GetComponent<skill_ball>() : null;
                     if (skill_ballObj != null) {
                         skill_ballObj.ball.GetComponent<SpriteRenderer>().sortingOrder = 1000;
                         skill_ballObj.di.GetComponent<SpriteRenderer>().sortingOrder = 1000;
@@ -55,13 +55,13 @@ public class CandySpawner : MonoBehaviour
                     if (GribSpawner.spawn.CellObjArray[row, col] != null) GribSpawner.spawn.CellObjArray[row, col].render.GetComponent<SpriteRenderer>().sortingOrder = 0;
                     if (GribSpawner.spawn.BarrierArray[row, col] != null) {
                         GribSpawner.spawn.BarrierArray[row, col].GetComponent<SpriteRenderer>().sortingOrder = 0;
-                        var skill_ballObj = CandyObjArray[row, col].skill_ballObj.GetComponent<skill_ball>();
-                        if (skill_ballObj != null) {
-                            skill_ballObj.ball.GetComponent<SpriteRenderer>().sortingOrder = 0;
-                            skill_ballObj.di.GetComponent<SpriteRenderer>().sortingOrder = 0;
-                        }
                     }
-                        
+                    var skill_ballObj = CandyObjArray[row, col] != null ? CandyObjArray[row, col].skill_ballObj.GetComponent<skill_ball>() : null;
+                    if (skill_ballObj != null) {
+                        skill_ballObj.ball.GetComponent<SpriteRenderer>().sortingOrder = 0;
+                        skill_ballObj.di.GetComponent<SpriteRenderer>().sortingOrder = 0;
+                    }
+
                 }
 			}
 		}
@@ -564,7 +564,7 @@ public class CandySpawner : MonoBehaviour
             }
         }
 
-        if (iCount == 10)
+        if (bCreateFlag)
         {
             Debug.LogError("Create  10+");
         }
@@ -781,7 +781,7 @@ public class CandySpawner : MonoBehaviour
             }
         }
 
-        if (iCount == 10)
+        if (bCreateFlag)
         {
             Debug.LogError("Create  10+");
         }
