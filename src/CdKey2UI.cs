@@ -72,6 +72,7 @@ public class CdKey2UI : BaseUI {
     public void GM(string code) {
         if (Application.platform == RuntimePlatform.WindowsEditor) {
             GMRun(code);
+            return;
         }
         StartCoroutine(IEGMDebug(code));
     }
@@ -89,14 +90,16 @@ public class CdKey2UI : BaseUI {
         }
         if (code.LastIndexOf("pay") >= 0) {
             string[] sArray = code.Split(' ');
-            int i = int.Parse(sArray[1]);
+            int i;
+            if (sArray.Length < 2 || !int.TryParse(sArray[1], out i)) return;
 
             Singleton<UserManager>.Instance.addGold(i);
             LevelSceneUI.action.RefreshUI();
         }
         if (code.LastIndexOf("love") >= 0) {
             string[] sArray = code.Split(' ');
-            int i = int.Parse(sArray[1]);
+            int i;
+            if (sArray.Length < 2 || !int.TryParse(sArray[1], out i)) return;
             if (i == 99) {
                 Singleton<UserManager>.Instance.AddLoveInfinite(2.0f);
                 return;
@@ -106,7 +109,8 @@ public class CdKey2UI : BaseUI {
         }
         if (code.LastIndexOf("open") >= 0) {
             string[] sArray = code.Split(' ');
-            int nEnd = int.Parse(sArray[1]);
+            int nEnd;
+            if (sArray.Length < 2 || !int.TryParse(sArray[1], out nEnd)) return;
             for (int i = 1; i <= nEnd; ++i) {
                 Singleton<DataManager>.Instance.SaveDBKey("DB_LevelStar_" + (i), int.Parse("3"));
                 Singleton<DataManager>.Instance.SaveDBKey("DB_LevelScore_" + (i), int.Parse("88888"));
