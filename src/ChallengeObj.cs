@@ -104,6 +104,10 @@ public class ChallengeObj : MonoBehaviour {
         {
             ChallengePanel.panel.AddNull();
         }
+        if (iNextID <= 0)
+        {
+            ChallengePanel.panel.iCount--;
+        }
     }
     public void Resbtn2()
     {
