@@ -573,8 +573,7 @@ public class DataManager : Singleton<DataManager>
                 if (_titleKey == stitlekey)
                 {
                     int _icount2 = Singleton<DataManager>.Instance.GetDBKey(id + "Challenge" + stitlekey, 0);
-                    _icount2 += _icount;
-                    _icount2 -= iSupCount;
+                    _icount2 += iSupCount > 0 ? iSupCount : _icount;
                     string _Number = Singleton<DataManager>.Instance.dDataChallenge[id.ToString()]["number"];
                     if (_icount2 > int.Parse(_Number))
                     {
