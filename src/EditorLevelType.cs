@@ -45,7 +45,10 @@ public class EditorLevelType : MonoBehaviour {
 	}
 
 	public void dingdan(){
-		int num = int.Parse(inputDingDan.text);
+		int num;
+		if(!int.TryParse(inputDingDan.text, out num)){
+			return;
+		}
 		if(dindanArray != null){
 			for(int i=0; i<dindanArray.Length; i++){
 				Destroy(dindanArray[i].gameObject);
@@ -67,7 +70,10 @@ public class EditorLevelType : MonoBehaviour {
 	}
 
 	public void laohu(){
-		int num = int.Parse(inputLaoHu.text);
+		int num;
+		if(!int.TryParse(inputLaoHu.text, out num)){
+			return;
+		}
 		if(laohuArray != null){
 			for(int i=0; i<laohuArray.Length; i++){
 				Destroy(laohuArray[i].gameObject);
@@ -89,7 +95,10 @@ public class EditorLevelType : MonoBehaviour {
 	}
 
 	public void mubiao(){
-		int num = int.Parse(inputMubiao.text);
+		int num;
+		if(!int.TryParse(inputMubiao.text, out num)){
+			return;
+		}
 		if(mubiaoArray != null){
 			for(int i=0; i<mubiaoArray.Length; i++){
 				Destroy(mubiaoArray[i].gameObject);
