@@ -107,6 +107,7 @@ public class FreeDropsChinaPanel : FreeDropsChinaPanelBase {
         if (thisTime2 > startTimeSpan && thisTime2 < endTimeSpan)
         {
 
+            RewardID = 13;
             int isGetJian=Singleton<DataManager>.Instance.GetDBKey("FreeDropsChinaUIAM"+internetTime, 0);
             if(isGetJian==0)
             {
@@ -126,6 +127,11 @@ public class FreeDropsChinaPanel : FreeDropsChinaPanelBase {
 
         if (thisTime2 > startTimeSpan2 && thisTime2 < endTimeSpan2)
         {
+            if (RewardID == 1)
+            {
+                int rate = UnityEngine.Random.Range(1, 100);
+                RewardID = rate > 40 ? 11 : (rate > 20 ? 10 : 9);
+            }
             int isGetPM = Singleton<DataManager>.Instance.GetDBKey("FreeDropsChinaUIPM" + internetTime, 0);
             if (isGetPM == 0)
             {
