@@ -300,7 +300,7 @@ public class GamePanelUI : BaseUI
     /// <summary>
     /// Holds bplayGameSkill true while the pre-level boosters play, which blocks pause and the
     /// power-up buttons. The window is 0.5 s, plus 3 s for each of boosters 1–3 that is selected,
-    /// plus 0.5 s for each of the two bRetrySkill1 checks. For example, boosters 1 and 3 alone give
+    /// plus 0.5 s for each of bRetrySkill1 and bRetrySkill2. For example, boosters 1 and 3 alone give
     /// 6.5 s.
     /// </summary>
     public void SetbplayGameSkill()
@@ -325,7 +325,7 @@ public class GamePanelUI : BaseUI
         {
             t += 0.5f;
         }
-        if (Singleton<DataManager>.Instance.bRetrySkill1)
+        if (Singleton<DataManager>.Instance.bRetrySkill2)
         {
             t += 0.5f;
         }
@@ -368,8 +368,13 @@ public class GamePanelUI : BaseUI
             _fx_Candy4.transform.position = new Vector3(0, 0, 0);
 
             List<Vector2> _listBMD = GetBaiMingdan2();
+            if (_listBMD.Count == 0)
+            {
+                Destroy(_fx_Candy4);
+                yield break;
+            }
 
-            int index = UnityEngine.Random.Range(0, _listBMD.Count - 1);
+            int index = UnityEngine.Random.Range(0, _listBMD.Count);
 
             Vector2 rowcol = _listBMD[index];
             // With bRetryAdd2Skill set, the chosen cell is stored, so the next GetBaiMingdan2 call
@@ -468,8 +473,13 @@ public class GamePanelUI : BaseUI
             _fx_Candy4.transform.position = new Vector3(0, 0, 0);
 
             List<Vector2> _listBMD = GetBaiMingdan2();
+            if (_listBMD.Count == 0)
+            {
+                Destroy(_fx_Candy4);
+                yield break;
+            }
 
-            int index = UnityEngine.Random.Range(0, _listBMD.Count - 1);
+            int index = UnityEngine.Random.Range(0, _listBMD.Count);
 
             Vector2 rowcol = _listBMD[index];
             if (Singleton<DataManager>.Instance.bRetryAdd2Skill)
@@ -532,8 +542,13 @@ public class GamePanelUI : BaseUI
             _fx_Candy4.transform.position = new Vector3(0, 0, 0);
 
             List<Vector2> _listBMD = GetBaiMingdan();
+            if (_listBMD.Count == 0)
+            {
+                Destroy(_fx_Candy4);
+                yield break;
+            }
 
-            int index = UnityEngine.Random.Range(0, _listBMD.Count - 1);
+            int index = UnityEngine.Random.Range(0, _listBMD.Count);
 
             Vector2 rowcol = _listBMD[index];
             CandyObj _CandyObj = CandySpawner.spawn.CandyObjArray[(int)rowcol.x, (int)rowcol.y];
@@ -608,8 +623,13 @@ public class GamePanelUI : BaseUI
             _fx_Candy5.transform.position = new Vector3(0, 0, 0);
 
             List<Vector2> _listBMD = GetBaiMingdan2();
+            if (_listBMD.Count == 0)
+            {
+                Destroy(_fx_Candy5);
+                yield break;
+            }
 
-            int index = UnityEngine.Random.Range(0, _listBMD.Count - 1);
+            int index = UnityEngine.Random.Range(0, _listBMD.Count);
 
             Vector2 rowcol = _listBMD[index];
             if (Singleton<DataManager>.Instance.bRetryAdd2Skill)
@@ -769,8 +789,8 @@ public class GamePanelUI : BaseUI
 
     /// <summary>
     /// Qualifying test for one cell that tolerates out-of-range indices: anything outside the
-    /// visible width and height is false. A cell with a top-layer object returns true without the
-    /// candy checks. Otherwise the cell needs a candy and a grid cell, a key other than FM or QP,
+    /// visible width and height is false. A cell with a top-layer object returns false. Otherwise
+    /// the cell needs a candy and a grid cell, a key other than FM or QP,
     /// and a colour type of 5 or below.
     /// </summary>
     bool GetBMDCandy(int x, int y)
@@ -787,6 +807,7 @@ public class GamePanelUI : BaseUI
 
         if (TopSpawner.spawn.TopObjArray[x, y] != null)
         {
+            return false;
             
         }
         else
