@@ -22,7 +22,8 @@ public class GamePush : MonoBehaviour {
     void Start()
 
     {
-        GPUSH = this;
+        if (GPUSH == null)
+            GPUSH = this;
     }
 
     void Update ()
@@ -33,8 +34,11 @@ public class GamePush : MonoBehaviour {
     void Awake() 
 
     {
-        if (GPUSH)
+        if (GPUSH && GPUSH != this)
+        {
+            Destroy(this);
             return;
+        }
 
         CleanNotification();
 
@@ -117,9 +121,12 @@ public class GamePush : MonoBehaviour {
 
     public void PushManager()
     {
-        LocalNotificationPushAndroid("Push 测试 1！", 5);
-        LocalNotificationPushAndroid("Push 测试 2！", 15);
-        LocalNotificationPushAndroid("Push 测试 3！", 30);
+        if (Debug.isDebugBuild)
+        {
+            LocalNotificationPushAndroid("Push 测试 1！", 5);
+            LocalNotificationPushAndroid("Push 测试 2！", 15);
+            LocalNotificationPushAndroid("Push 测试 3！", 30);
+        }
 
         PushPowerTip();
 
@@ -271,14 +278,14 @@ public class GamePush : MonoBehaviour {
 
                     if (type == 1)
                         if (j > 2)
-                            return;
+                            break;
 
                     if (type == 2)
                     {
                         if (j <= 2)
                             continue;
                         if (j > 4)
-                            return;
+                            break;
                     }
                     if (type == 3)
                         if (j <= 4)
@@ -304,7 +311,6 @@ public class GamePush : MonoBehaviour {
 
                         NotificationMessage(msg, n_year, n_month, n_day, hour, minute, second, false, i + 1);
                     }
-                    j++;
                 }
             }
         }

@@ -20,6 +20,8 @@ namespace UnityEngine
         public static void Log(object message) => EngineLoop.Log(message?.ToString() ?? "Null");
         public static void LogError(object message) => EngineLoop.Log("ERROR: " + message);
         public static void LogException(Exception e) => EngineLoop.Log("ERROR: " + e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+        // The host runs as a release player.
+        public static bool isDebugBuild => false;
     }
 
     public static class Screen
