@@ -78,6 +78,8 @@ public class GameUI : MonoBehaviour {
             anim_greate.transform.localPosition = transform.Find("Panel/Text_anim").localPosition;
 
             anim_greate.transform.GetComponent<ParticleSystem>().Play();
+
+            Destroy(anim_greate, 3f);
         }
         else if (skey == "nice")
         {
