@@ -557,7 +557,7 @@ public class InitGame : MonoBehaviour
         StartCoroutine(IELoadAssetdDataMapBtnConf());
     }
     /// <summary>
-    /// After a fixed 3-second wait, passes whatever text the request holds to LoadData as the
+    /// After the request completes, passes whatever text the request holds to LoadData as the
     /// MapBtnConf table, replacing dDataMapBtnConf.
     /// </summary>
     IEnumerator IELoadAssetdDataMapBtnConf()
@@ -565,7 +565,7 @@ public class InitGame : MonoBehaviour
         string mapStringdata = string.Empty;
         string url = DataManager.Net_Address + "/Data/MapBtnConf.txt";
         WWW w = new WWW(url);
-        yield return new WaitForSeconds(3);
+        yield return w;
         mapStringdata = w.text;
 
         UnityEngine.Debug.Log("mapStringdata=" + mapStringdata);
@@ -711,10 +711,22 @@ public class InitGame : MonoBehaviour
                 fileInfo.Delete();
             }
             myStream = fileInfo.Create();
-            myStream.Write(info, 0, length);
-            myStream.Flush();
-            myStream.Close();
-            myStream.Dispose();
+            bool bDone = false;
+            try
+            {
+                myStream.Write(info, 0, length);
+                myStream.Flush();
+                bDone = true;
+            }
+            finally
+            {
+                myStream.Close();
+                myStream.Dispose();
+                if (!bDone)
+                {
+                    fileInfo.Delete();
+                }
+            }
         });
     }
 }
