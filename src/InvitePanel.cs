@@ -45,7 +45,7 @@ public class InvitePanel : InvitePanelBase
         // Grows the content by 140 for each friend beyond three and moves it down by half that
         // amount. For example, with 7 friends addSize is 4, so the height grows by 560 and the
         // position drops by 280.
-        if (iCount > 4)
+        if (iCount > 3)
         {
             int size = 140;
             int addSize = (iCount - 3);
