@@ -650,7 +650,7 @@ public class LevelEditor : MonoBehaviour
 				}
 				if (editorObj.GetComponent<EditorSelectObj>().key == "TRANSFER_DELECT")
 				{
-					BeltArray2[num, num2] = null;
+					BeltArray[num, num2] = null;
 					return;
 				}
 				ObjTmp = UnityEngine.Object.Instantiate(CellPrefab);
@@ -1862,7 +1862,7 @@ public class LevelEditor : MonoBehaviour
 			string[] array5 = new string[count];
 			for (int num7 = 0; num7 < count; num7++)
 			{
-				array5[num7] = CellObjArray[count2 - 1 - num6, num7].Key + "#@#0#@#";
+				array5[num7] = ((!(CellObjArray[count2 - 1 - num6, num7] != null)) ? "X" : CellObjArray[count2 - 1 - num6, num7].Key) + "#@#0#@#";
 			}
 			jsonData["board"]["sub"].Add(JsonMapper.ToJson(array5));
 		}

@@ -24,6 +24,8 @@ public class LevelEditorTests
             "call EditorLevelType/LevelSelect/mGameObj(Clone)[2] select",
             "type LevelEditor/dingdanTr/levelTypePrefab(Clone)/numField 10",
             "type LevelEditor/level 3_1", "call LevelEditor SaveLevel", "type LevelEditor/level 3", "call LevelEditor SaveLevel",
+            // with the floor layer deleted, every cell is saved as plain floor
+            "call LevelEditor/dropdown2 set_value 0", "call LevelEditor deleteLevelData", "type LevelEditor/level 3_2", "call LevelEditor SaveLevel",
             "call LevelEditor PlayLevel", "wait 3", "screen", "quit");
         string saved = File.ReadAllText(Path.Combine(host.Folder, "Data/Resources/Data/level/lv3_1.txt"));
         Assert.Contains("\"imove\":33", saved);
@@ -32,6 +34,8 @@ public class LevelEditorTests
         Assert.DoesNotContain("C#@#0#@#", saved);
         Assert.Contains("[\"X#@#0#@#\",\"X#@#0#@#\",\"X#@#0#@#\",\"N#@#0#@#\",\"N#@#0#@#\",\"X#@#0#@#\",\"X#@#0#@#\"]", saved);
         Assert.True(File.Exists(Path.Combine(host.Folder, "Data/Resources/Data/level/lv3.txt")));
+        Assert.Contains("[\"X#@#0#@#\",\"X#@#0#@#\",\"X#@#0#@#\",\"X#@#0#@#\",\"X#@#0#@#\",\"X#@#0#@#\",\"X#@#0#@#\"]",
+            File.ReadAllText(Path.Combine(host.Folder, "Data/Resources/Data/level/lv3_2.txt")));
         string game = HostRun.Section(output, "> screen");
         Assert.Contains("scene GameScene", game);
         Assert.Contains("imovetext \"33\"", game);
