@@ -219,16 +219,15 @@ public class LevelManager : Singleton<LevelManager>
 
         iPandaScore = 0;
         /// 当天总关卡
-        string nowDay = System.DateTime.Now.ToString("yyyyMMdd");
-        int temp = Singleton<DataManager>.Instance.GetDBKey("FB_levelnum" + nowDay, 0);
-        temp++;
-        Singleton<DataManager>.Instance.SaveDBKey("FB_levelnum" + nowDay, temp);
-
 		if (DataManager.isLocalDataLeve && bwww == false) {
 
 			LoadNetData (tempLevelIndex);
 			return;
 		}
+        string nowDay = System.DateTime.Now.ToString("yyyyMMdd");
+        int temp = Singleton<DataManager>.Instance.GetDBKey("FB_levelnum" + nowDay, 0);
+        temp++;
+        Singleton<DataManager>.Instance.SaveDBKey("FB_levelnum" + nowDay, temp);
         string jsonStr = string.Empty;
         string name = "lv" + tempLevelIndex;
 
@@ -779,6 +778,7 @@ public class LevelManager : Singleton<LevelManager>
 		yield return w;
 		yield return new WaitForEndOfFrame();
 		mapStringdata = w.text;
+		w.Dispose();
 		Debug.Log (mapStringdata + "qmz1111111");
 		LoadLevelData (true, mapStringdata);
 	}
