@@ -491,7 +491,7 @@ public class LevelSceneUI : MonoBehaviour
         int iRtime = iTime - iFirstLoginTime;
         int i24 = (3600 * 24);
         iRtime = i24 - iRtime;
-        while (iRtime >= 0)
+        while (iRtime > 0)
         {
             iRtime--;
             System.TimeSpan ts = new System.TimeSpan(0, 0, iRtime);
@@ -657,7 +657,7 @@ public class LevelSceneUI : MonoBehaviour
         if(InitGame.isChina)
         {
             TimeFull.text = "已满";
-            DDOLSingleton<CoroutineController>.Instance.StartCoroutine(UpdatIEtrCN());
+            cnCoroutine = DDOLSingleton<CoroutineController>.Instance.StartCoroutine(UpdatIEtrCN());
         }
         if (Singleton<DataManager>.Instance.b_isGoolge)
         {
@@ -1285,7 +1285,7 @@ public class LevelSceneUI : MonoBehaviour
             }
             UI.Instance.OpenPanel(UIPanelType.BuyChina, null); 
         }
-        if(Singleton<DataManager>.Instance.b_isGoolge)
+        if(GameActivity.activity.iNowActivity != 6 && Singleton<DataManager>.Instance.b_isGoolge)
         {
             UI.Instance.OpenPanel(UIPanelType.BuyGold, null);
         }
@@ -1495,6 +1495,17 @@ public class LevelSceneUI : MonoBehaviour
     }
     public void candy2()
     {
+    }
+
+    private Coroutine cnCoroutine;
+
+    private void OnDestroy()
+    {
+        if (cnCoroutine != null)
+        {
+            DDOLSingleton<CoroutineController>.Instance.StopCoroutine(cnCoroutine);
+            cnCoroutine = null;
+        }
     }
 
     IEnumerator UpdatIEtrCN()
