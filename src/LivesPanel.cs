@@ -175,7 +175,15 @@ public class LivesPanel : LivesPanelBase
         }
         FB.AppRequest(FaceBookApi.FacebookSendLiftString, LSendFriendList, null, null, null, null, "Send Loves Title", (IAppRequestResult result) =>
         {
+            if (result.Cancelled || !string.IsNullOrEmpty(result.Error) || string.IsNullOrEmpty(result.RawResult))
+            {
+                return;
+            }
             JsonData AppRequestCallbackResult = JsonMapper.ToObject(result.RawResult.ToString());
+            if (!AppRequestCallbackResult.IsObject || !((IDictionary)AppRequestCallbackResult).Contains("to"))
+            {
+                return;
+            }
             string SaveDBString = string.Empty;
             // When the text of "to" is exactly 15 characters, it is kept whole. Otherwise "to" is
             // walked as an array, and each entry is appended after a comma, so two entries give
@@ -197,20 +205,25 @@ public class LivesPanel : LivesPanelBase
             // A result shorter than three characters records nothing and leaves the panel open.
             if (SaveDBString.Length >= 3)
             {
-                // With a comma, each split piece is passed to DeleteMsg and gets today's date
+                // With a comma, each non-empty split piece is passed to DeleteMsg and gets today's date
                 // saved under "SEND_" plus that piece.
                 if (SaveDBString.LastIndexOf(",") >= 0)
                 {
                     for (int i = 0; i < SaveDBString.Split(',').Length; i++)
                     {
+                        if (SaveDBString.Split(',')[i].Length == 0)
+                        {
+                            continue;
+                        }
                         FaceBookApi.Action.DeleteMsg(SaveDBString.Split(',')[i]);
                         Singleton<DataManager>.Instance.SaveDBKey("SEND_" + SaveDBString.Split(',')[i], NowTime);
                     }
                 }
                 else
                 {
-                    // A lone id without a comma is passed to DeleteMsg only.
+                    // A lone id without a comma is passed to DeleteMsg and gets today's date saved.
                     FaceBookApi.Action.DeleteMsg(SaveDBString);
+                    Singleton<DataManager>.Instance.SaveDBKey("SEND_" + SaveDBString, NowTime);
                 }
                 // Stores 1 under a key suffixed with Util.GetNowTime_Day(), marking that lives
                 // were sent on that day.
