@@ -57,6 +57,7 @@ public class LoginPanel : LoginPanelBase
                 {
                     Showpaihang();
                 }
+                BtnID = 0;
                 Singleton<DataManager>.Instance.SetLanguageFont(detail.SignText_Text, Singleton<DataManager>.Instance.LanguageColor[0], Singleton<DataManager>.Instance.LanguageColor[3], 0.068f, "Login_SignOut", "Public");
                 Singleton<DataManager>.Instance.SetLanguageFont(detail.chengjiuText_Text, Singleton<DataManager>.Instance.LanguageColor[0], Singleton<DataManager>.Instance.LanguageColor[3], 0.068f, "text_ACHIEVEMENT", "Public");
                 Singleton<DataManager>.Instance.SetLanguageFont(detail.paihangText_Text, Singleton<DataManager>.Instance.LanguageColor[0], Singleton<DataManager>.Instance.LanguageColor[3], 0.068f, "text_LEADERBOARD", "Public");
