@@ -131,7 +131,7 @@ public class LosePanel : LosePanelBase
 		GameController.Instance.order = "";
 		GameController.Instance.inProps = "";
 
-		int db_levelForLoseNumber = Singleton<DataManager>.Instance.GetDBKey("DB_levelForLoseNumber", 0);
+		int db_levelForLoseNumber = Singleton<DataManager>.Instance.GetDBKey("DB_LosePanel", 0);
 		db_levelForLoseNumber++;
 		Singleton<DataManager>.Instance.SaveDBKey("DB_LosePanel", db_levelForLoseNumber);
 	}
