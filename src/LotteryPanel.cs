@@ -74,7 +74,7 @@ public class LotteryPanel : LotteryPanelBase {
             if (b<3)
             {
                 isShowFreeAD = true;
-                ViewAd_Button.SetActive(true);
+                ViewAd_Button.SetActive(Singleton<DataManager>.Instance.GetDBKey("LotteryWatchAds") == 0);
             }
             else
             {
@@ -353,26 +353,26 @@ public class LotteryPanel : LotteryPanelBase {
         }
         if (iOverResultiRewardID == 9)
         {
-            Singleton<UserManager>.Instance.SendRewardSkill(0, iOverResultiRewardCount, Put_SkillType.play1);
+            Singleton<UserManager>.Instance.SendRewardSkill(0, i, Put_SkillType.play1);
         }
         if (iOverResultiRewardID == 10)
         {
-            Singleton<UserManager>.Instance.SendRewardSkill(0, iOverResultiRewardCount, Put_SkillType.play2);
+            Singleton<UserManager>.Instance.SendRewardSkill(0, i, Put_SkillType.play2);
         }
         if (iOverResultiRewardID == 11)
         {
-            Singleton<UserManager>.Instance.SendRewardSkill(0, iOverResultiRewardCount, Put_SkillType.play3);
+            Singleton<UserManager>.Instance.SendRewardSkill(0, i, Put_SkillType.play3);
         }
         if (iOverResultiRewardID == 14)
         {
-            Singleton<UserManager>.Instance.AddLoveInfinite(0.5f * iOverResultiRewardCount);
+            Singleton<UserManager>.Instance.AddLoveInfinite(0.5f * i);
         }
         SoundController.Sound.playNow("reward");
-        Singleton<DataManager>.Instance.SaveDBKey("LotteryWatchAds", 0);
         if (Singleton<DataManager>.Instance.GetDBKey("LotteryWatchAds") == 1)
         {
             Singleton<DataManager>.Instance.SaveDBKey("DB_ZhuanpansResultList" + sTime, string.Empty);
         }
+        Singleton<DataManager>.Instance.SaveDBKey("LotteryWatchAds", 0);
         isgain = true;
         StartCoroutine(IECloseLotterUI());
     }
@@ -383,6 +383,10 @@ public class LotteryPanel : LotteryPanelBase {
     }
     public override void OnStop_Button()
     {
+        if (iOverResult != -1)
+        {
+            return;
+        }
         Singleton<DataManager>.Instance.SaveDBKey("DB_Lottey_ChargesPaid", 0);
         int iTimes = Singleton<DataManager>.Instance.GetDBKey("DB_Lottey_DayNumber" + sTime, 0);
         if(iTimes == 0)
@@ -525,7 +529,7 @@ public class LotteryPanel : LotteryPanelBase {
         for (int i = 0; i < bList.Count; i++)
         {
             iTemp += bList[i] + 1;
-            if (iSui <= iTemp)
+            if (iSui < iTemp)
             {
                 if (aTitle.Count == 7)
                 {

@@ -98,14 +98,14 @@ public class MapTests
         Assert.DoesNotContain("Continue_Button", again);
     }
 
-    // Three spins are used today, so the next costs 50 gold; with none left a toast says so, then goes.
+    // Three spins are used today, so the next costs 50 gold and a second Stop counts no more; with none left a toast says so, then goes.
     [Fact]
     public void ALotterySpinIsPaidWithGoldAndTooLittleGoldShowsAToast()
     {
         HostRun host = HostRun.Returning("--seed", "1").Pref("db_gold", 50).Pref("DB_Lottey_DayNumber" + DateTime.Now.ToString("yyyyMMdd"), 3);
         const string buttons = "Canvas/LotteryPanel/bg_ft/BtLayout/";
         string output = host.Run("wait 4", "call LevelSceneUI OpenLotteryUI", "wait 1", "click " + buttons + "pay_Button", "wait 1", "screen",
-            "click " + buttons + "Stop_Button", "wait 8", "prefs", "call LevelSceneUI OpenLotteryUI", "wait 1", "click " + buttons + "pay_Button", "wait 0.5", "screen", "wait 3", "screen", "quit");
+            "click " + buttons + "Stop_Button", "click " + buttons + "Stop_Button", "wait 8", "prefs", "call LevelSceneUI OpenLotteryUI", "wait 1", "click " + buttons + "pay_Button", "wait 0.5", "screen", "wait 3", "screen", "quit");
         string spinning = HostRun.Section(output, "> screen", "> click");
         string spun = HostRun.Section(output, "> prefs", "> call");
         string toast = HostRun.Section(output, "> screen", "> wait", "> wait 0.5");
