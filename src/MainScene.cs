@@ -192,7 +192,7 @@ public class MainScene : MonoBehaviour
     {
 
         DataManager.LanguageTp = LanguageType.Traditional_Chinese;
-        DataManager.Language = "Simplified_Chinese";
+        DataManager.Language = "Traditional_Chinese";
         int languageid = (int)DataManager.LanguageTp;
         TMP_FontAsset tf = GameControllerStart.Instance.lLanguage[languageid];
         Singleton<DataManager>.Instance.LoadLanguage(tf);
@@ -432,6 +432,11 @@ public class MainScene : MonoBehaviour
         FB.API("/me/apprequests", HttpMethod.GET, delegate (IGraphResult result)
         {
             Debug.Log("apprequests: " + result.RawResult);
+            if (!string.IsNullOrEmpty(result.Error) || string.IsNullOrEmpty(result.RawResult))
+            {
+                Debug.Log("apprequests error: " + result.Error);
+                return;
+            }
             JsonData DictionaryJsonData_Sc = LitJson.JsonMapper.ToObject(result.RawResult);
             Debug.Log("dJsonData[data] : " + DictionaryJsonData_Sc["data"].ToString());
             for (int index = 0; index < DictionaryJsonData_Sc["data"].Count; index++)
