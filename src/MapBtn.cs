@@ -63,11 +63,14 @@ public class MapBtn : MonoBehaviour
             if (level == 1)
             {
                 starLv[0].enabled = true;
+                starLv[1].enabled = false;
+                starLv[2].enabled = false;
             }
             else if (level == 2)
             {
                 starLv[0].enabled = true;
                 starLv[1].enabled = true;
+                starLv[2].enabled = false;
             }
             else if (level == 3)
             {
