@@ -98,6 +98,12 @@ public class MapCell : ScrollCell {
 	{
 		Btns[_index].SetActive(true);
 		GameObject btn = Btns[_index];
+		Transform oldParUI = btn.transform.Find("parUI_levelSelect");
+		if (oldParUI != null)
+		{
+			oldParUI.SetParent(null, false);
+			Destroy(oldParUI.gameObject);
+		}
 		btn.transform.localPosition = new Vector3(pos.x, pos.y);
 		btn.name = level + "";
 		int btype = level;
@@ -185,6 +191,7 @@ public class MapCell : ScrollCell {
 		}else if (Singleton<UserManager>.Instance.iNowPassLevelID + 1 == level)
 		{
 			GameObject parUI_levelSelectBtn = GameObject.Instantiate(MapController.controller.parUI_levelSelectObj);
+			parUI_levelSelectBtn.name = "parUI_levelSelect";
 			parUI_levelSelectBtn.transform.position = new Vector3(0, 15, 0);
 			parUI_levelSelectBtn.transform.SetParent(btn.transform, false);
 
