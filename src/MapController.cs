@@ -173,13 +173,13 @@ public class MapController : MonoBehaviour
 		else
 		{
 			num2 = int.Parse(Singleton<DataManager>.Instance.dDataLevelSelect[string.Empty + num]["type"].ToString());
-			if (Singleton<DataManager>.Instance.GetDBKey("DB_Level_10_Type", 0) == 2 && Singleton<LevelManager>.Instance.iLevelIndex <= 25)
+			if (Singleton<DataManager>.Instance.GetDBKey("DB_Level_10_Type", 0) == 2 && num <= 25)
 			{
-				num2 = int.Parse(Singleton<DataManager>.Instance.dDataLevelSelect[string.Empty + Singleton<LevelManager>.Instance.iLevelIndex + "_1"]["type"].ToString());
+				num2 = int.Parse(Singleton<DataManager>.Instance.dDataLevelSelect[string.Empty + num + "_1"]["type"].ToString());
 			}
-			else if (Singleton<DataManager>.Instance.GetDBKey("DB_Level_Type", 0) == 2 && Singleton<LevelManager>.Instance.iLevelIndex > 25 && Singleton<LevelManager>.Instance.iLevelIndex <= 100)
+			else if (Singleton<DataManager>.Instance.GetDBKey("DB_Level_Type", 0) == 2 && num > 25 && num <= 100)
 			{
-				num2 = int.Parse(Singleton<DataManager>.Instance.dDataLevelSelect[string.Empty + Singleton<LevelManager>.Instance.iLevelIndex + "_1"]["type"].ToString());
+				num2 = int.Parse(Singleton<DataManager>.Instance.dDataLevelSelect[string.Empty + num + "_1"]["type"].ToString());
 			}
 		}
 		Image component = controller.NextLevelBtn.transform.GetComponent<Image>();
@@ -200,6 +200,7 @@ public class MapController : MonoBehaviour
 		gameObject.transform.position = new Vector3(0f, 15f, 0f);
 		gameObject.transform.SetParent(controller.NextLevelBtn.transform, false);
 		GameObject gameObject2 = UnityEngine.Object.Instantiate(parUI_levelSelectObj);
+		gameObject2.name = "parUI_levelSelect";
 		gameObject2.transform.position = new Vector3(0f, 15f, 0f);
 		gameObject2.transform.SetParent(controller.NextLevelBtn.transform, false);
 		DDOLSingleton<CoroutineController>.Instance.StartCoroutine(IEOPENUI(true));
