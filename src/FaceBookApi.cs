@@ -29,6 +29,10 @@ public class FaceBookApi
 	{
 		FB.API("/me/friends", HttpMethod.GET, result =>
 		{
+			if (!string.IsNullOrEmpty(result.Error) || string.IsNullOrEmpty(result.RawResult))
+			{
+				return;
+			}
 			JsonData data = JsonMapper.ToObject(result.RawResult)["data"];
 			for (int i = 0; i < data.Count; i++)
 			{
@@ -58,6 +62,10 @@ public class FaceBookApi
 	{
 		FB.API("/me/apprequests", HttpMethod.GET, result =>
 		{
+			if (!string.IsNullOrEmpty(result.Error) || string.IsNullOrEmpty(result.RawResult))
+			{
+				return;
+			}
 			JsonData data = JsonMapper.ToObject(result.RawResult)["data"];
 			for (int i = 0; i < data.Count; i++)
 			{

@@ -833,6 +833,10 @@ public class MapController : MonoBehaviour
 		{
 			global::Facebook.Unity.FB.API("/me/apprequests", HttpMethod.GET, delegate(IGraphResult result)
 			{
+				if (!string.IsNullOrEmpty(result.Error) || string.IsNullOrEmpty(result.RawResult))
+				{
+					return;
+				}
 				JsonData jsonData = JsonMapper.ToObject(result.RawResult);
 				for (int i = 0; i < jsonData["data"].Count; i++)
 				{

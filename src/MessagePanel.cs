@@ -68,6 +68,11 @@ public class MessagePanel : MessagePanelBase
         List<string> LMessageID = new List<string>();
         FB.API("/me/apprequests", HttpMethod.GET, result =>
         {
+            if (!string.IsNullOrEmpty(result.Error) || string.IsNullOrEmpty(result.RawResult))
+            {
+                Debug.Log("apprequests Error:" + result.Error);
+                return;
+            }
             JsonData jd = JsonMapper.ToObject(result.RawResult);
 
             for (int i = 0; i < jd["data"].Count; i++)
