@@ -25,6 +25,7 @@ public class MusicController : MonoBehaviour {
         else if (Music != this)
         {
             Destroy(gameObject);
+            return;
         }
         Init_Music();
         Debug.Log("MusicController Awake");

@@ -34,6 +34,7 @@ public class SoundController : MonoBehaviour
         { //如果有物件Sound被赋值，且此时赋值的SoundController的不是被赋值的那个SoundController
           //将当前的SoundController它歼灭掉
             Destroy(gameObject);
+            return;
         }
 		dPlayeTime = new Dictionary<string, int> ();
         LoadAudio();
