@@ -777,7 +777,7 @@ public class PassLevel : MonoBehaviour
 				}
 				else
 				{
-					num3 = UnityEngine.Random.Range(0, DealList.Count - 1);
+					num3 = UnityEngine.Random.Range(0, DealList.Count);
 					DealListOver.Add(DealList[num3]);
 					candyObj2 = DealList[num3];
 				}
@@ -1136,10 +1136,10 @@ public class PassLevel : MonoBehaviour
 			string text = AllTargetBubbles[k].key;
 			for (int i = 0; i < value; i++)
 			{
-				Vector2 vector = list[UnityEngine.Random.Range(0, list.Count - i - 1)];
+				Vector2 vector = list[UnityEngine.Random.Range(0, list.Count)];
 				while (bCheckLangSkill(int.Parse(vector.x.ToString()), int.Parse(vector.y.ToString())))
 				{
-					vector = list[UnityEngine.Random.Range(0, list.Count - i - 1)];
+					vector = list[UnityEngine.Random.Range(0, list.Count)];
 				}
 				list.Remove(vector);
 				Sprite newSprite = getNewSprite(text);
@@ -2616,7 +2616,7 @@ public class PassLevel : MonoBehaviour
 			{
 				break;
 			}
-			int index = UnityEngine.Random.Range(0, lWhite_List.Count - 1);
+			int index = UnityEngine.Random.Range(0, lWhite_List.Count);
 			Vector2 vector = lWhite_List[index];
 			lWhite_List.Remove(vector);
 			SkillType skill = GetRemainSkill(iSwitch_iScore, iSwitch_Move);

@@ -145,7 +145,7 @@ public class UnlockRun
             "call Canvas/GamePanelUI skill_dropper", "wait 1", "tap 3.04 3.04", "wait 4", "screen", "prefs" });
         script.AddRange(BoardTests.Sweep().Take(42));
         script.AddRange(new[] { "screen", "quit" });
-        Output = new HostRun("--seed", "1").Run(script.ToArray());
+        Output = new HostRun("--seed", "5").Run(script.ToArray());
     }
 }
 
