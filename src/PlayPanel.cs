@@ -247,7 +247,7 @@ public class PlayPanel : PlayPanelBase
                 // is not entered.
                 if (bDayPlayGame())
                 {
-                    bDayPlayGame();
+                    return;
                 }
                 else
                 {
@@ -311,12 +311,13 @@ public class PlayPanel : PlayPanelBase
             {
                 // Without b_isGoolge, bDayPlayGame is tried only when InToCount equals 3, and the
                 // counter is reset to 0 first. This class never increments it.
+                bool openedSale = false;
                 if (Singleton<DataManager>.Instance.InToCount == 3)
                 {
                     Singleton<DataManager>.Instance.InToCount = 0;
-                    bDayPlayGame();
+                    openedSale = bDayPlayGame();
                 }
-                else
+                if (!openedSale)
                 {
                     if (DataManager.isLocalDataLeve)
                     {
