@@ -30,7 +30,7 @@ public class SelcetLevel : MonoBehaviour {
 	public void DesMe()
 	{
 		this.gameObject.SetActive (false);
-		Destroy (this);
+		Destroy (this.gameObject);
 	}
 
 	public void SetMaxMap()
