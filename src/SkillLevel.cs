@@ -260,7 +260,7 @@ public class SkillLevel : MonoBehaviour
                 {
                     if (mObj_.candy.CandyType > 6)
                     {
-                        break;
+                        continue;
                     }
 
                     if (bShow)
@@ -600,7 +600,7 @@ public class SkillLevel : MonoBehaviour
                 {
                     if (mObj_.candy.CandyType > 6)
                     {
-                        break;
+                        continue;
                     }
 
                     if (candy.candy.Position.x == mObj_.candy.Position.x &&
