@@ -300,7 +300,7 @@ public class Sprite_cow : MonoBehaviour
         skelet.state.SetAnimation(0, "add", false);
         skelet.state.End += delegate (Spine.AnimationState state, int trackIndex)
         {
-            skelet.state.SetAnimation(0, string.Empty, false);
+            skelet.Initialize(true);
             skelet.state.SetAnimation(0, "static", true);
         };
     }
