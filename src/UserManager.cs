@@ -128,7 +128,7 @@ public class UserManager : Singleton<UserManager>
 		{
 			iAddTime = 30*60; //30分钟
 		}else{
-			iAddTime = (int)iH*60*60;
+			iAddTime = (int)(iH*60*60);
 		}
 		
 		if(getLoveInfinite()>0){
@@ -754,7 +754,7 @@ public class UserManager : Singleton<UserManager>
 				}
 				if(ICount > 0)
 				{
-					sk = sk.Replace(iTTTT,string.Empty);
+					sk = sk.Remove(sk.IndexOf(iTTTT),iTTTT.Length);
 					Singleton<DataManager>.Instance.SaveDBKey("DB_Skill_Count_Time_"+iState,sk);
 					return;
 				}
