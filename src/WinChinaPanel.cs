@@ -182,6 +182,7 @@ public class WinChinaPanel : WinChinaPanelBase
 	/// </summary>
 	public void CheckLine(){
 		int iNumber = GetNowStart();
+		int iOldNumber = Singleton<DataManager>.Instance.GetDBKey("DB_LevelStar_AllCount",0);
 		// An unchanged total star count means this win added no stars; bChongfu then keeps the
 		// start value equal to the end value, so the bar does not move.
 		if(iNumber == Singleton<DataManager>.Instance.GetDBKey("DB_LevelStar_AllCount",0))
@@ -205,7 +206,8 @@ public class WinChinaPanel : WinChinaPanelBase
 		{
 			bpassBox = true;
 		}
-		iNumberCount = iNumberCount-LevelManager.Instance.iStarResult;
+		iAddStar = bChongfu ? LevelManager.Instance.iStarResult : Mathf.Min(iNumber-iOldNumber,LevelManager.Instance.iStarResult);
+		iNumberCount = iNumberCount-iAddStar;
 		
 		if(bChongfu)
 		{
@@ -234,7 +236,7 @@ public class WinChinaPanel : WinChinaPanelBase
 	
 	/// <summary>
 	/// Raises the fill by 0.005 every 0.1 s until it reaches f2; going from 0.6 to 0.9 takes 60
-	/// steps, about 6 s. Then it adds this win's stars to the counter text unless bChongfu is set.
+	/// steps, about 6 s. Then it adds this win's new stars to the counter text unless bChongfu is set.
 	/// </summary>
 	IEnumerator AutoLine(float f1,float f2,bool bpassBox){
 		yield return new WaitForSeconds(0.1f);
@@ -249,7 +251,7 @@ public class WinChinaPanel : WinChinaPanelBase
 				b = false;
 				if(!bChongfu)
 				{
-					iCount1_ = iCount1_+LevelManager.Instance.iStarResult;
+					iCount1_ = iCount1_+iAddStar;
 				}
 				ChinaStarText.text = iCount1_+"/"+iCount2_;
 			}
@@ -321,6 +323,7 @@ public class WinChinaPanel : WinChinaPanelBase
 	
 	
 	private bool bChongfu;
+	private int iAddStar;
 	private int iGetBoxCount;
 	
 	private int iCount1_;
@@ -367,8 +370,8 @@ public class WinChinaPanel : WinChinaPanelBase
 		skeletonAnimation.state.Event += state_Event;
 		
         int iBoxMax = int.Parse(Singleton<DataManager>.Instance.dDataWinStartReward[(iGetBoxCount+1).ToString()]["istart"]);
-        // Example: iCount2_=10 and iCount1_=12 give |10-12+3| = 1.
-        int iNumberCount =Mathf.Abs(iCount2_-iCount1_+3);
+        // Example: iCount2_=10 and iCount1_=12 give |12-10| = 2.
+        int iNumberCount =Mathf.Abs(iCount1_-iCount2_);
 		ChinaStarText.text = iNumberCount+"/"+iBoxMax;
 		float fCount = (float)(iNumberCount * 100) / (float)(iBoxMax * 100);
 
@@ -628,9 +631,7 @@ public class WinChinaPanel : WinChinaPanelBase
 		GparUI_winStar.transform.SetParent(LGameStar[index].transform,false);
 		if(index == index2-1)
 		{
-			if(WinPanel.panel){
-				WinPanel.panel.OpenNextBtn();
-			}
+			OpenNextBtn();
 		}
 	}
 
