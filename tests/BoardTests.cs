@@ -57,7 +57,7 @@ public class BoardTests
     }
 
     [Fact]
-    public void J10_ValidSwapSpendsAMoveAndScores_InvalidSwapGoesBackForFree()
+    public void ValidSwapSpendsAMoveAndScores_InvalidSwapGoesBackForFree()
     {
         string output = new HostRun("--seed", "1").Run(OnLevel2(
             Drag(0, 0, 0, 1), "wait 1", "screen",
@@ -95,7 +95,7 @@ public class BoardTests
     }
 
     [Fact]
-    public void J14_PandaReadyByScoring_TapEntersPandaMode_NextSwapIsFree()
+    public void PandaReadyByScoring_TapEntersPandaMode_NextSwapIsFree()
     {
         // The panda icon lies beside the board, below its bottom-left cell.
         string output = new HostRun("--seed", "1").Run(OnLevel2(
@@ -166,7 +166,7 @@ public class UnlockTests : IClassFixture<UnlockRun>
     static string Value(string text, string pattern) => Regex.Match(text, pattern).Groups[1].Value;
 
     [Fact]
-    public void J22_ClaimUnlocksTheSpoonAndTheWinScreenFollows()
+    public void ClaimUnlocksTheSpoonAndTheWinScreenFollows()
     {
         List<string> screens = Shown(output, "> screen");
         List<string> prefs = Shown(output, "> prefs");
@@ -183,7 +183,7 @@ public class UnlockTests : IClassFixture<UnlockRun>
     }
 
     [Fact]
-    public void J13_SpoonAndDropperActAndSpendOne_NoneLeftOpensBuySkill()
+    public void SpoonAndDropperActAndSpendOne_NoneLeftOpensBuySkill()
     {
         List<string> screens = Shown(output, "> screen");
         List<string> prefs = Shown(output, "> prefs");

@@ -1,6 +1,6 @@
 using Xunit;
 
-// J2, J28: a language chosen in Setting relabels the screen and is kept for the next launch.
+// A language chosen in Setting relabels the screen and is kept for the next launch.
 public class LanguageTests
 {
     const string OpenLanguages = "click Canvas/SettingPanel/Panel_ft/bg_ft/S_LanguageButton";

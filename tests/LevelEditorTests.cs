@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// J43: a level loaded into the editor, painted (holes in the floor too), a layer deleted, its moves and goal set, saved and played.
+// A level loaded into the editor, painted (holes in the floor too), a layer deleted, its moves and goal set, saved and played.
 public class LevelEditorTests
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// J6, J8, J9, J11, J12, J15, J16, J18, J20, J44: playing a level as a player does, through the host.
+// Playing a level as a player does, through the host.
 public class LevelTests
 {
     static readonly string Level1 = HostRun.SelectLevel(1), Level3 = HostRun.SelectLevel(3);

@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// J19, J37: lives spent at a level's start and refilled over time; the notices handed to the device on pause.
+// Lives spent at a level's start and refilled over time; the notices handed to the device on pause.
 public class LivesTests
 {
     static readonly string SelectLevel = HostRun.SelectLevel(1);

@@ -2,7 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// J5, J7, J21, J25-J27, J34, J36 and the map's panels, through the host as a player taps them.
+// The map and its panels, through the host as a player taps them.
 public class MapTests
 {
     [Fact]

@@ -1,6 +1,6 @@
 using Xunit;
 
-// J42 and the panel framework through the running game: F on the map opens the quit panel, its buttons close it or end the game.
+// The panel framework through the running game: F on the map opens the quit panel, its buttons close it or end the game.
 public class PanelTests
 {
     [Fact]

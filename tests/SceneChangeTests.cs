@@ -1,6 +1,6 @@
 using Xunit;
 
-// J4, J7, J8: a level chosen on the map starts through the loading scene, with its overlay, into the game scene.
+// A level chosen on the map starts through the loading scene, with its overlay, into the game scene.
 public class SceneChangeTests
 {
     [Fact]

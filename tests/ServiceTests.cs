@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// J29, J31-J33, J45: the hand-offs to the outside services (the Android activity logs each call; nobody is signed in,
+// The hand-offs to the outside services (the Android activity logs each call; nobody is signed in,
 // no video plays, so the native side's callback is sent as the device would).
 public class ServiceTests
 {

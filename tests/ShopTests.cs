@@ -1,6 +1,6 @@
 using Xunit;
 
-// J24, J35, J40, J30 through the running game: boosters and gift packs bought with gold, the CD key, the bag, the Facebook join screen.
+// Through the running game: boosters and gift packs bought with gold, the CD key, the bag, the Facebook join screen.
 public class ShopTests
 {
     static HostRun Player()

@@ -1,6 +1,6 @@
 using Xunit;
 
-// J1-J3, J5: the first and later launches, through the host as a player starts the game.
+// The first and later launches, through the host as a player starts the game.
 public class StartTests
 {
     [Fact]

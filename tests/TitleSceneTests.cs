@@ -1,6 +1,6 @@
 using Xunit;
 
-// J3, J42: the title scene, started with --scene MainScene, routes Play to the first level or to the map.
+// The title scene, started with --scene MainScene, routes Play to the first level or to the map.
 public class TitleSceneTests
 {
     [Fact]
