@@ -512,10 +512,8 @@ public class CandySpawner : MonoBehaviour
         string key = list[_index].key;
 
         bool bCreateFlag = false;
-        int iCount = 0;
         for(int i = 0; i < 10; i++)
         {
-            iCount = i;
             bCreateFlag = false;
 
             _index = Random.Range(0, list.Count);
@@ -732,10 +730,8 @@ public class CandySpawner : MonoBehaviour
         string key = list[_index].key;
 
         bool bCreateFlag = false;
-        int iCount = 0;
         for (int i = 0; i < 10; i++)
         {
-            iCount = i;
             bCreateFlag = false;
 
             _index = Random.Range(0, list.Count);
