@@ -406,10 +406,6 @@ public class LotteryPanel : LotteryPanelBase {
         Stop_Button.GetComponent<Image>().sprite = grayImg;
         LevelSceneUI.action.CheckLotteryTime();
         isgain = false;
-        if (iOverResult != -1)
-        {
-            return;
-        }
 
         if (bStart)
         {
