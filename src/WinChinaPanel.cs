@@ -185,7 +185,7 @@ public class WinChinaPanel : WinChinaPanelBase
 		int iOldNumber = Singleton<DataManager>.Instance.GetDBKey("DB_LevelStar_AllCount",0);
 		// An unchanged total star count means this win added no stars; bChongfu then keeps the
 		// start value equal to the end value, so the bar does not move.
-		if(iNumber == Singleton<DataManager>.Instance.GetDBKey("DB_LevelStar_AllCount",0))
+		if(iNumber == iOldNumber)
 		{
 			bChongfu = true;
 		}
