@@ -112,8 +112,8 @@ public class CdKey2UI : BaseUI {
             int nEnd;
             if (sArray.Length < 2 || !int.TryParse(sArray[1], out nEnd)) return;
             for (int i = 1; i <= nEnd; ++i) {
-                Singleton<DataManager>.Instance.SaveDBKey("DB_LevelStar_" + (i), int.Parse("3"));
-                Singleton<DataManager>.Instance.SaveDBKey("DB_LevelScore_" + (i), int.Parse("88888"));
+                Singleton<DataManager>.Instance.SaveDBKey("DB_LevelStar_" + (i), 3);
+                Singleton<DataManager>.Instance.SaveDBKey("DB_LevelScore_" + (i), 88888);
                 int a = Singleton<DataManager>.Instance.GetDBKey("DB_iNowPassLevelID", 0);
                 if (nEnd > a) {
                     Singleton<DataManager>.Instance.SaveDBKey("DB_iNowPassLevelID", nEnd);
