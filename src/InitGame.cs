@@ -557,8 +557,8 @@ public class InitGame : MonoBehaviour
         StartCoroutine(IELoadAssetdDataMapBtnConf());
     }
     /// <summary>
-    /// After the request completes, passes whatever text the request holds to LoadData as the
-    /// MapBtnConf table, replacing dDataMapBtnConf.
+    /// After the request succeeds, passes its text to LoadData as the MapBtnConf table, replacing
+    /// dDataMapBtnConf. A failed request keeps the table there is.
     /// </summary>
     IEnumerator IELoadAssetdDataMapBtnConf()
     {
@@ -569,7 +569,7 @@ public class InitGame : MonoBehaviour
         mapStringdata = w.text;
 
         UnityEngine.Debug.Log("mapStringdata=" + mapStringdata);
-
+        if (string.IsNullOrEmpty(w.error))
         {
             Singleton<DataManager>.Instance.dDataMapBtnConf = Singleton<DataManager>.Instance.LoadData(null, "MapBtnConf", true, mapStringdata);
             UnityEngine.Debug.Log("DataManager.Instance.dDataMapBtnConf =" + Singleton<DataManager>.Instance.dDataMapBtnConf.Count);

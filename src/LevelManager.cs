@@ -266,7 +266,7 @@ public class LevelManager : Singleton<LevelManager>
                 duquLevel(tempLevelIndex.ToString());
             
         }
-        if (bwww == false)
+        if (bwww == false || swwwstr == string.Empty)
         {
             TextAsset t = Resources.Load("Data/level/" + name, typeof(TextAsset)) as TextAsset;
             jsonStr = t.ToString();
@@ -777,7 +777,8 @@ public class LevelManager : Singleton<LevelManager>
 		WWW w = new WWW(url);
 		yield return w;
 		yield return new WaitForEndOfFrame();
-		mapStringdata = w.text;
+		// A failed download passes no text, and the level is read from the game's own data.
+		mapStringdata = string.IsNullOrEmpty(w.error) ? w.text : string.Empty;
 		w.Dispose();
 		Debug.Log (mapStringdata + "qmz1111111");
 		LoadLevelData (true, mapStringdata);
